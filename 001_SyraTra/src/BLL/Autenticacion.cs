@@ -1,0 +1,9 @@
+namespace SyraTra.BLL
+{
+    public class Autenticacion
+    {
+        public void Auth(string user)
+        {
+        }
+    }
+}

@@ -1,0 +1,49 @@
+using System;
+using System.Configuration;
+using System.Net.Mail;
+
+namespace SyraTra.BLL.Util
+{
+    public class EnviarEmail
+    {
+        public bool enviarEmail(string CedulaUsuarioMovil)
+        {
+
+            //store your email and password in Web.config file appsetting section
+
+            SmtpClient smtp = new SmtpClient();
+            smtp.Host = ConfigurationManager.AppSettings.Get("Host");
+            // Convert.ToInt32 returns 0 when the Port setting is missing, and throws when it is
+            // not numeric, before the try block.
+            smtp.Port = Convert.ToInt32(ConfigurationManager.AppSettings.Get("Port"));
+            smtp.EnableSsl = true;
+            smtp.UseDefaultCredentials = false;
+            smtp.Credentials = new System.Net.NetworkCredential(ConfigurationManager.AppSettings.Get("Email"), ConfigurationManager.AppSettings.Get("Pass"));
+
+            MailMessage msg = new MailMessage();
+            msg.To.Add(new MailAddress(ConfigurationManager.AppSettings.Get("EmailSend")));
+
+            msg.From = new MailAddress(ConfigurationManager.AppSettings.Get("Email"));
+            // The format "yyy" writes the year with at least three digits, for example 2024.
+            msg.Subject = ConfigurationManager.AppSettings.Get("Subject") + " "+ System.DateTime.Now.ToString("dd / MMM / yyy hh:mm:ss");
+            // The body is sent as HTML, so the user's id is inserted as markup without encoding.
+            msg.Body = ConfigurationManager.AppSettings.Get("Body") + " " + CedulaUsuarioMovil;
+
+            msg.IsBodyHtml = true;
+            msg.Priority = MailPriority.Normal;
+            try
+            {
+                smtp.Send(msg);
+                msg.Dispose();
+                return true;
+
+            }
+            catch (Exception ex1)
+            {
+
+            }
+            // Send failures are swallowed here, so false is the caller's only signal.
+            return false;
+        }
+    }
+}

@@ -1,0 +1,31 @@
+using System;
+
+namespace SyraTra.Model
+{
+    /// <summary>
+    /// Sale linked to a newly created client through IdClienteNuevo.
+    /// </summary>
+    public class VentaNuevoModel
+    {
+        public long Id { get; set; }
+        public string IdProducto { get; set; }
+        public DateTime FechaCirculacion { get; set; }
+        public int CantidadVendida { get; set; }
+        public DateTime FechaVenta { get; set; }
+        public double ValorUnitarioVenta { get; set; }
+        public string Latitud { get; set; }
+        public string Longitud { get; set; }
+        /// <summary>
+        /// The nullable timestamps and flags track the sync between the phone and the server, and
+        /// stay null until each step happens.
+        /// </summary>
+        public DateTime? FechaInicioMovil { get; set; }
+        public DateTime? FechaFinMovil { get; set; }
+        public DateTime? FechaRecepcionMovil { get; set; }
+        public DateTime? FechaEnvioServidor { get; set; }
+        public bool? EnviadoServidor { get; set; }
+        public bool? RecibidoMovil { get; set; }
+        public string IdUsuarioMovil { get; set; }
+        public long IdClienteNuevo { get; set; }
+    }
+}
