@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using AutoMapper;
-using MeldeVio.DAL;
 namespace SyraTra.BLL
 {
     /// <summary>

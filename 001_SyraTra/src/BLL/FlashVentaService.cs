@@ -1,6 +1,5 @@
 using AutoMapper;
 using SyraTra.Model;
-using MeldeVio.Conection.IConection;
 using MeldeVio.EDMX;
 using System;
 using System.Collections.Generic;

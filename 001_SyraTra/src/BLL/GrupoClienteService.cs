@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using AutoMapper;
 using SyraTra.Model;
 using MeldeVio.EDMX;
-using MeldeVio.Conection.IConection;
 
 namespace SyraTra.BLL
 {

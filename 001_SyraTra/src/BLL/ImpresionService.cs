@@ -2,7 +2,6 @@ using System;
 using AutoMapper;
 using SyraTra.Model;
 using MeldeVio.EDMX;
-using MeldeVio.Conection.IConection;
 
 namespace SyraTra.BLL
 {

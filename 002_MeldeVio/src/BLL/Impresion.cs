@@ -1,6 +1,6 @@
 namespace MeldeVio.BLL
 {
-    using Log = MeldeVio.BLL.Log.RalroVex;
+    using MeldeVio.BLL.Log;
     using MeldeVio.EDMX;
     using System;
     using System.Linq;
@@ -47,6 +47,6 @@ namespace MeldeVio.BLL
         /// <summary>
         /// Objeto para manejar los llamados de log en todo el proyecto
         /// </summary>
-        Log log = new Log();
+        RalroVex log = new RalroVex();
     }
 }

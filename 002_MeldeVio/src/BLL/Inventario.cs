@@ -1,6 +1,6 @@
 namespace MeldeVio.BLL
 {
-    using Log = MeldeVio.BLL.Log.RalroVex;
+    using MeldeVio.BLL.Log;
     using MeldeVio.EDMX;
     using System;
     using System.Collections.Generic;
@@ -50,7 +50,7 @@ namespace MeldeVio.BLL
         /// <summary>
         /// Objeto para manejar el log de este objeto
         /// </summary>
-        Log log = new Log();
+        RalroVex log = new RalroVex();
 
     }
 }

@@ -1,6 +1,6 @@
 namespace MeldeVio.BLL
 {
-    using Log = MeldeVio.BLL.Log.RalroVex;
+    using MeldeVio.BLL.Log;
     using MeldeVio.EDMX;
     using System;
     using System.Linq;
@@ -36,6 +36,6 @@ namespace MeldeVio.BLL
         /// <summary>
         /// Objeto para usar la clase log en este archivo
         /// </summary>
-        Log _log = new Log();
+        RalroVex _log = new RalroVex();
     }
 }

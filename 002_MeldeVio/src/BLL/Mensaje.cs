@@ -55,6 +55,40 @@ namespace MeldeVio.BLL
             }
         }
  
+        /// <summary>
+        /// Every message with the web user who sent it and its recipients; null after logging when
+        /// the query throws.
+        /// </summary>
+        public List<MensajeDB> SelectMensaje()
+        {
+            try
+            {
+                using (ist_ralnenoEntities ctx = new ist_ralnenoEntities())
+                {
+                    return ctx.tbl_vtn_Mensaje.Include("tbl_vtn_UsuarioWeb").Include("tbl_vtn_MensajeDestinatario.tbl_vtn_UsuarioMovil")
+                        .OrderByDescending(m => m.FechaEnvio).ToList()
+                        .Select(m => new MensajeDB
+                        {
+                            IdMensaje = m.Id,
+                            mensaje = m.Mensaje,
+                            FechaEnvio = m.FechaEnvio,
+                            NombreWeb = m.tbl_vtn_UsuarioWeb != null ? m.tbl_vtn_UsuarioWeb.Usuario : null,
+                            listaUsuarioMensaje = m.tbl_vtn_MensajeDestinatario.Select(d => new UsuarioMensajeModelDB
+                            {
+                                IdUsuarioMovil = d.IdDestinatario,
+                                NombreUsuarioMovil = d.tbl_vtn_UsuarioMovil != null ? d.tbl_vtn_UsuarioMovil.PrimerNombre + " " + d.tbl_vtn_UsuarioMovil.PrimerApellido : null
+                            }).ToList()
+                        }).ToList();
+                }
+            }
+            catch (Exception ex)
+            {
+                log.InsertRalroVex("Proyecto: MeldeVio - Clase: Mensaje - Método: SelectMensaje - Error: "
+                    + ex.Message + " INNER: " + (ex.InnerException != null ? ex.InnerException.ToString() : "No hay inner"));
+            }
+            return null;
+        }
+
         public List<vw_vtn_mvMensajes> SelectMensaje(string IdUsuarioMovil)
         {
             try

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using MeldeVio.BLL.Log;
-using MeldeVio.DTO;
 using MeldeVio.EDMX;
 
 namespace MeldeVio.BLL

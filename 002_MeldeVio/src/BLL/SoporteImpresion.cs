@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Transactions;
 using MeldeVio.BLL.Log;
-using MeldeVio.DTO;
 using MeldeVio.EDMX;
 
 namespace MeldeVio.BLL

@@ -2,7 +2,6 @@ using AutoMapper;
 using MeldeVio.BLL.Log;
 using MeldeVio.EDMX;
 using MeldeVio.Model;
-using MeldeVio.ViewModel;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
 using SyraTra.BLL;
 using SyraTra.Model;
-using MeldeVio.BLL;
 using MeldeVio.BLL.Log;
 using CymeRia.Models;
 using System;

@@ -1,6 +1,5 @@
 using SyraTra.BLL;
 using SyraTra.Model;
-using MeldeVio.BLL;
 using CymeRia.Models;
 using System;
 using System.Collections.Generic;

@@ -1,0 +1,8 @@
+using System;
+
+namespace MeldeVio.EDMX
+{
+    public class tbl_vtn_Banco
+    {
+    }
+}

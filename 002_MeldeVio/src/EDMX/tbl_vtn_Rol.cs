@@ -1,0 +1,10 @@
+using System;
+
+namespace MeldeVio.EDMX
+{
+    public class tbl_vtn_Rol
+    {
+        public int Id { get; set; }
+        public string Nombre { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace MeldeVio.EDMX
+{
+    public class tbl_vtn_VersionMovil
+    {
+        public string version { get; set; }
+    }
+}
