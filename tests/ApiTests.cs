@@ -1,25 +1,41 @@
 using System.Net;
-using System.Threading.Tasks;
 using System.Net.Http;
-using System.Web.Http;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace Tests
 {
     public class ApiTests
     {
-        private static HttpClient Client()
-        {
-            var config = new HttpConfiguration();
-            CymeRia.WebApiConfig.Register(config);
-            return new HttpClient(new HttpServer(config)) { BaseAddress = new System.Uri("http://localhost/") };
-        }
-
         [Fact]
         public async Task SinCredencialesResponde401()
         {
-            HttpResponseMessage response = await Client().GetAsync("Api/SetPruebaGet");
+            HttpResponseMessage response = await Db.Client().GetAsync("Api/SetPruebaGet");
             Assert.Equal(HttpStatusCode.Unauthorized, response.StatusCode);
+        }
+
+        [Fact]
+        public async Task ElVendedorHabilitadoEntra()
+        {
+            string cedula = Db.NuevoVendedor();
+            HttpResponseMessage response = await Db.Client(cedula).GetAsync("Api/SetPruebaGet");
+            Assert.Equal(HttpStatusCode.OK, response.StatusCode);
+            Assert.Equal("\"Sirve SetPrueba get\"", await response.Content.ReadAsStringAsync());
+        }
+
+        [Fact]
+        public async Task OtroImeiOtraClaveOVendedorDeshabilitadoResponden401()
+        {
+            string cedula = Db.NuevoVendedor();
+            string deshabilitado = Db.NuevoVendedor(habilitado: false);
+            var clientes = new[]
+            {
+                Db.Client("u" + cedula, Db.Clave, "999"),
+                Db.Client("u" + cedula, "123456", cedula),
+                Db.Client(deshabilitado),
+            };
+            foreach (HttpClient client in clientes)
+                Assert.Equal(HttpStatusCode.Unauthorized, (await client.GetAsync("Api/SetPruebaGet")).StatusCode);
         }
     }
 }

@@ -47,5 +47,6 @@ namespace MeldeVio.EDMX
         public virtual ICollection<tbl_vtn_GrupoVendedor> tbl_vtn_GrupoVendedor { get; set; }
         public virtual ICollection<tbl_vtn_OrganizacionVentas> tbl_vtn_OrganizacionVentas { get; set; }
         public virtual ICollection<tbl_vtn_ZonaVentas> tbl_vtn_ZonaVentas { get; set; }
+        public virtual tbl_vtn_RolMovil tbl_vtn_RolMovil { get; set; }
     }
 }

@@ -25,5 +25,6 @@ namespace MeldeVio.EDMX
         public bool ErrorSubida { get; set; }
         public string ErrorSubidaDescripcion { get; set; }
         public string IMEI { get; set; }
+        public bool RecibidoMovil { get; set; }
     }
 }

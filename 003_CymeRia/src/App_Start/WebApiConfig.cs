@@ -10,6 +10,7 @@ namespace CymeRia
         public static void Register(HttpConfiguration config)
         {
             config.MapHttpAttributeRoutes();
+            config.MessageHandlers.Add(new AutenticacionHandler());
         }
     }
 }

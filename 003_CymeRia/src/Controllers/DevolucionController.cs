@@ -4,7 +4,9 @@ using MeldeVio.BLL.Log;
 using CymeRia.Models;
 using System;
 using System.Collections.Generic;
-using System.Data.SqlClient;
+using System.Configuration;
+using SqlConnection = Npgsql.NpgsqlConnection;
+using SqlCommand = Npgsql.NpgsqlCommand;
 using System.Linq;
 using System.Net.Http;
 using System.Web.Http;
@@ -48,7 +50,7 @@ namespace CymeRia.Controllers
                         if (devolucion.totalPago.Trim().Equals("")) { devolucion.totalPago = "0"; }
 
                         String connetionString = null;
-                        connetionString = "Data Source=sqlmovilidad.example\\movilidad;Initial Catalog=ist_ralneno;Persist Security Info=True;User ID=<db-user>;Password=<db-password>";
+                        connetionString = ConfigurationManager.ConnectionStrings["ist_ralneno"].ConnectionString;
 
                         using (var connection = new SqlConnection(connetionString))
                         {
