@@ -9,6 +9,8 @@ update pg_cast set castcontext = 'a' where castsource = 'integer'::regtype and c
 create cast (text as bigint) with inout as implicit;
 create cast (text as integer) with inout as assignment;
 
+-- Tables (one per entity set and one per many-to-many association of the model).
+
 create table audit_relacionpedidoerrores (
   IdPedido numeric,
   SoporteNoEnviado integer,
@@ -1152,3 +1154,5 @@ create table tbl_vtn_ProdutoFlashCompetenciaOficinaVentas (
   IdOficinaVentas varchar not null,
   primary key (Id, IdOficinaVentas)
 );
+
+-- Views and functions.
