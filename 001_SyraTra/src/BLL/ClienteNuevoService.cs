@@ -364,11 +364,10 @@ namespace SyraTra.BLL
                         }
                         else
                             return false;
-                        //Retornar True si el proceso de update es Exitoso
-                        if (clienteNuevo.UpdateClienteNuevo(listTblClienteNuevo))
-                            return true;
                     }
-                    return true;
+                    //Retornar True si el proceso de update es Exitoso
+                    if (clienteNuevo.UpdateClienteNuevo(listTblClienteNuevo))
+                        return true;
                 }
 
             }
