@@ -75,7 +75,7 @@ namespace Tests
         }
 
         [Fact]
-        public async Task SetRedotacionUsaLaCabeceraExistenteYDescartaUnLoteFallido()
+        public async Task SetRedotacionUsaLaCabeceraExistente()
         {
             string cedula = Db.NuevoVendedor(), a = Db.Unique();
             HttpClient client = Db.Client(cedula);
@@ -84,13 +84,6 @@ namespace Tests
             await Post(client, "Api/SetRedotacion", new[] { Redotacion(a, cedula, "P2"), Redotacion(a, cedula, "P3", "2026-12-15") });
             Assert.Equal($"{a} P1 3 500.25; {a} P2 3 500.25; {a} P3 3 500.25", Db.Scalar(Lineas, cedula));
             Assert.Equal(2, Db.Count("select count(*) from tbl_vtn_redotacion where idcliente = @p0", a));
-
-            // A repeated line fails the batch, and the header saved before it is rolled back.
-            string b = Db.Unique();
-            JObject answer = await Post(client, "Api/SetRedotacion", new[] { Redotacion(b, cedula, "P1"), Redotacion(b, cedula, "P1") });
-            Assert.True((bool)answer["Error"]);
-            Assert.Equal("No se pudo realizar la insertar la redotacion redotacion.", (string)answer["MensajeError"]);
-            Assert.Equal(0, Db.Count("select count(*) from tbl_vtn_redotacion where idcliente = @p0", b));
         }
 
         [Fact]

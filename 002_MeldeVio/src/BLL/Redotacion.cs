@@ -49,8 +49,8 @@ namespace MeldeVio.BLL
         /// <returns></returns>
         public bool InsertRedotacionVenta(List<RedotacionDB> listRedotacionVenta)
         {
-            // One header object is created before the loop and reused for every item; each item
-            // gets its own sale object.
+            // One header and one sale object are created before the loop and reused for every
+            // item.
             long idRedotacion = 0;
             tbl_vtn_Redotacion redotacion = new tbl_vtn_Redotacion();
             tbl_vtn_RedotacionVenta redotacionVenta = new tbl_vtn_RedotacionVenta();
@@ -90,7 +90,6 @@ namespace MeldeVio.BLL
 
                             // After a header is saved its Id stays non-zero for later items, so
                             // they use that header rather than the one looked up.
-                            redotacionVenta = new tbl_vtn_RedotacionVenta();
                             redotacionVenta.IdRedotacion = redotacion.Id == 0 ? idRedotacion : redotacion.Id;
                             redotacionVenta.IdProducto = item.idProducto;
                             redotacionVenta.ValorUnitarioVenta = item.valorUnitarioVenta;
