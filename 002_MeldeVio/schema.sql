@@ -1166,10 +1166,9 @@ select s.Id, s.Impresion, s.Cliente,
 from tbl_vtn_SoporteImpresion s;
 
 -- Stock of each edition in a warehouse of a distribution centre, with the edition's name and the
--- product, public price and publication date of the latest order of that edition. The product is
--- part of the model's key, so an edition with no order has an empty one.
+-- product, public price and publication date of the latest order of that edition.
 create view vw_vtn_Inventarios as
-select coalesce(p.IdProducto, '') as IdProducto, pr.DeProducto, i.IdEdicionMedios, i.IdAlmacen, i.IdCentroDistribucion, i.CantidadDisponible,
+select p.IdProducto, pr.DeProducto, i.IdEdicionMedios, i.IdAlmacen, i.IdCentroDistribucion, i.CantidadDisponible,
        coalesce(p.PrecioVentaPublico, p.ValorUnitario, 0) as Precio, e.DeEdicionMedios, p.FechaPublicacion
 from tbl_vtn_Inventarios i
 left join tbl_vtn_EdicionMedios e on e.IdEdicionMedios = i.IdEdicionMedios

@@ -118,8 +118,8 @@ namespace Tests
 
             JArray answer = (JArray)await Get(Db.Client(cedula), $"Api/Inventario?idAlmacen={almacen}&idCentroDistribucion={centro}");
 
-            // The latest order of an edition gives its product, price and publication date; an edition with no order has an empty product.
-            Assert.Equal($"12 {e2} Revista  - 0 - {almacen} {centro}; 40 {e1} Diario 14 dic {producto} Diario 2500 2026-12-14T00:00:00 {almacen} {centro}",
+            // The latest order of an edition gives its product, price and publication date; an edition with no order has none.
+            Assert.Equal($"12 {e2} Revista - - 0 - {almacen} {centro}; 40 {e1} Diario 14 dic {producto} Diario 2500 2026-12-14T00:00:00 {almacen} {centro}",
                 Campos(answer, "CantidadDisponible", "IdEdicionMedios", "DeEdicionMedios", "IdProducto", "DeProducto", "Precio", "FechaPublicacion", "IdAlmacen", "IdCentroDistribucion"));
         }
 
