@@ -1296,3 +1296,16 @@ begin
   insert into tbl_vtn_LogSincronizacion (FechaEjecucionSincronizacion, EjecucionExitosa, PasoProcesoSincronizacion)
   values (now(), true, 'sp_GenerarJetVTN ' || CodigoUsuario);
 end $$;
+
+-- Mobile users whose sales structure holds the organisation, office, seller group and zone given:
+-- InsertarUsuarioMovilService notifies by e-mail when a new user repeats an existing structure.
+create function sp_lorvara_ObtenerEstructuraMicroaliadoUsuarioMovil(UsuarioMovilOrganizacion varchar, UsuarioMovilOficina varchar,
+                                                                    UsuarioMovilGrupo varchar, UsuarioMovilZona varchar)
+returns table (CedulaUsuario varchar)
+language sql stable as $$
+  select u.CedulaUsuario from tbl_vtn_UsuarioMovil u
+  where exists (select from tbl_vtn_UsuarioMovilOrganizacionVentas x where x.CedulaUsuario = u.CedulaUsuario and x.IdOrganizacionVentas = $1)
+    and exists (select from tbl_vtn_UsuarioMovilOficinaVentas x where x.CedulaUsuario = u.CedulaUsuario and x.IdOficinaVentas = $2)
+    and exists (select from tbl_vtn_UsuarioMovilGrupoVendedor x where x.CedulaUsuario = u.CedulaUsuario and x.IdGrupoVendedor = $3)
+    and exists (select from tbl_vtn_UsuarioMovilZonaVentas x where x.CedulaUsuario = u.CedulaUsuario and x.IdZonaVenta = $4)
+$$;
