@@ -1297,6 +1297,12 @@ begin
   values (now(), true, 'sp_GenerarJetVTN ' || CodigoUsuario);
 end $$;
 
+-- A mobile user's links to its sales structure go with the user when DeleteUsuarioMovil removes it.
+alter table tbl_vtn_UsuarioMovilOrganizacionVentas add foreign key (CedulaUsuario) references tbl_vtn_UsuarioMovil on delete cascade deferrable initially deferred;
+alter table tbl_vtn_UsuarioMovilOficinaVentas add foreign key (CedulaUsuario) references tbl_vtn_UsuarioMovil on delete cascade deferrable initially deferred;
+alter table tbl_vtn_UsuarioMovilGrupoVendedor add foreign key (CedulaUsuario) references tbl_vtn_UsuarioMovil on delete cascade deferrable initially deferred;
+alter table tbl_vtn_UsuarioMovilZonaVentas add foreign key (CedulaUsuario) references tbl_vtn_UsuarioMovil on delete cascade deferrable initially deferred;
+
 -- Mobile users whose sales structure holds the organisation, office, seller group and zone given:
 -- InsertarUsuarioMovilService notifies by e-mail when a new user repeats an existing structure.
 create function sp_lorvara_ObtenerEstructuraMicroaliadoUsuarioMovil(UsuarioMovilOrganizacion varchar, UsuarioMovilOficina varchar,
