@@ -25,7 +25,7 @@ namespace SyraTra.BLL
                 {
                     // Maps the whole list in one call. An empty source gives an empty list, not
                     // null.
-                    IMapper mapper = new MapperConfiguration(cfg => cfg.CreateMap<List<MeldeVio.EDMX.tbl_vtn_Pedido>, List<PedidoModel>>()).CreateMapper();
+                    IMapper mapper = new MapperConfiguration(cfg => cfg.CreateMap<MeldeVio.EDMX.tbl_vtn_Pedido, PedidoModel>()).CreateMapper();
                     var viewModel = mapper.Map<List<MeldeVio.EDMX.tbl_vtn_Pedido>, List<PedidoModel>>(obtenerLista);
 
                     return viewModel;
