@@ -12,7 +12,7 @@ namespace MeldeVio.EDMX
             this.tbl_vtn_Publicacion = new HashSet<tbl_vtn_Publicacion>();
         }
 
-        public int Id { get; set; }
+        public long Id { get; set; }
         public DateTime? Fecha { get; set; }
         public string IdCliente { get; set; }
         public bool? ActualizaDatos { get; set; }
