@@ -16,8 +16,7 @@ create table audit_relacionpedidoerrores (
   SoporteNoEnviado integer,
   CantidadNoEnviada integer,
   SoporteEnviado integer not null,
-  CantidadEnviada integer not null,
-  primary key (SoporteEnviado, CantidadEnviada)
+  CantidadEnviada integer not null
 );
 
 create table tbl_vtn_ActualizacionDatos (
