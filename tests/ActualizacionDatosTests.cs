@@ -21,7 +21,7 @@ namespace Tests
 
         private static async Task<JObject> Enviar(params object[] actualizaciones)
         {
-            return JObject.Parse(await (await Db.Client().PostAsync("Api/SetActualizacionCliente", Db.Json(actualizaciones))).Content.ReadAsStringAsync());
+            return await Db.Post(Db.Client(), "Api/SetActualizacionCliente", actualizaciones);
         }
 
         private static string[] Materiales()

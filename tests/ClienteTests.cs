@@ -37,7 +37,7 @@ namespace Tests
 
         private static async Task<JObject> Enviar(System.Net.Http.HttpClient client, string ruta, params object[] items)
         {
-            return JObject.Parse(await (await client.PostAsync(ruta, Db.Json(items))).Content.ReadAsStringAsync());
+            return await Db.Post(client, ruta, items);
         }
 
         [Fact]

@@ -23,7 +23,7 @@ namespace Tests
             Db.Scalar("insert into tbl_vtn_cupos (contrato, idedicionmedios, fechacupo, idtipodia, cantidad) values (@p0, @p1, now(), 1, 10)", contrato, edicion);
             Db.Scalar("insert into tbl_vtn_cupos (contrato, idedicionmedios, fechacupo, idtipodia, cantidad, enviadoservidor) values (@p0, @p1, now() - interval '1 day', 1, 10, true)", contrato, edicion);
 
-            var answer = JObject.Parse(await (await Db.Client(cedula).PostAsync("Api/SetCupo", Db.Json(new[] { Cupo(contrato, edicion), Cupo(Db.Unique(), edicion) }))).Content.ReadAsStringAsync());
+            var answer = await Db.Post(Db.Client(cedula), "Api/SetCupo", new[] { Cupo(contrato, edicion), Cupo(Db.Unique(), edicion) });
 
             Assert.False((bool)answer["Error"]);
             Assert.Equal(0, Db.Count("select count(*) from tbl_vtn_cupos where contrato = @p0 and enviadoservidor is null", contrato));
@@ -37,7 +37,7 @@ namespace Tests
             string contrato = "X" + Db.Unique(12);
             const string registro = "select count(*) from tbl_vtn_ralrovex where mensajeerror like '%Clase: CupoController - Método: SetCupo - Error: Ingrese un contrato válido'";
             long antes = Db.Count(registro);
-            var answer = JObject.Parse(await (await Db.Client(cedula).PostAsync("Api/SetCupo", Db.Json(new[] { Cupo(contrato, "E1") }))).Content.ReadAsStringAsync());
+            var answer = await Db.Post(Db.Client(cedula), "Api/SetCupo", new[] { Cupo(contrato, "E1") });
 
             Assert.True((bool)answer["Error"]);
             Assert.Equal("Ingrese un contrato válido", (string)answer["MensajeError"]);

@@ -4,7 +4,9 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Text;
 using System.Web.Http;
+using System.Threading.Tasks;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using Npgsql;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
@@ -73,6 +75,12 @@ namespace Tests
         public static HttpClient Client(string cedula)
         {
             return Client("u" + cedula, Clave, cedula);
+        }
+
+        /// <summary>Posts the body as JSON and reads the answer as a JSON object.</summary>
+        public static async Task<JObject> Post(HttpClient client, string ruta, object body)
+        {
+            return JObject.Parse(await (await client.PostAsync(ruta, Json(body))).Content.ReadAsStringAsync());
         }
 
         public static StringContent Json(object body)

@@ -20,7 +20,7 @@ namespace Tests
         {
             string idPedido = Db.Count("select floor(random() * 1000000000000)::bigint").ToString();
             var client = Db.Client();
-            var answer = JObject.Parse(await (await client.PostAsync("Api/SetDevoucion", Db.Json(new[] { Devolucion(idPedido, "7") }))).Content.ReadAsStringAsync());
+            var answer = await Db.Post(client, "Api/SetDevoucion", new[] { Devolucion(idPedido, "7") });
             Assert.False((bool)answer["Error"]);
             await client.PostAsync("Api/SetDevoucion", Db.Json(new[] { Devolucion(idPedido, "9") }));
 
@@ -33,7 +33,7 @@ namespace Tests
         [Fact]
         public async Task SetDevoucionSinPedidoRespondeElErrorDeValidacion()
         {
-            var answer = JObject.Parse(await (await Db.Client().PostAsync("Api/SetDevoucion", Db.Json(new[] { new { cantidadDevuelta = "1" } }))).Content.ReadAsStringAsync());
+            var answer = await Db.Post(Db.Client(), "Api/SetDevoucion", new[] { new { cantidadDevuelta = "1" } });
             Assert.True((bool)answer["Error"]);
             Assert.Contains("El idPedido es obligatorio", (string)answer["MensajeError"]);
         }

@@ -9,7 +9,7 @@ namespace Tests
     {
         private static async Task<JObject> Post(string ruta, object body)
         {
-            return JObject.Parse(await (await Db.Client().PostAsync(ruta, Db.Json(body))).Content.ReadAsStringAsync());
+            return await Db.Post(Db.Client(), ruta, body);
         }
 
         private static object Competencia(string cliente, string novedad, string producto, string despachada)

@@ -9,7 +9,7 @@ namespace Tests
     {
         private static async Task<JObject> Post(string cedula, string ruta, object body)
         {
-            return JObject.Parse(await (await Db.Client(cedula).PostAsync(ruta, Db.Json(body))).Content.ReadAsStringAsync());
+            return await Db.Post(Db.Client(cedula), ruta, body);
         }
 
         private static object Pago(string cliente, string idFactura, object[] cheques, object[] consignaciones)

@@ -11,11 +11,6 @@ namespace Tests
 {
     public class VisitaTests
     {
-        private static async Task<JObject> Post(HttpClient client, string ruta, object body)
-        {
-            return JObject.Parse(await (await client.PostAsync(ruta, Db.Json(body))).Content.ReadAsStringAsync());
-        }
-
         private static object Redotacion(string cliente, string cedula, string producto, string fechaFin = "2026-12-14")
         {
             return new
@@ -32,7 +27,7 @@ namespace Tests
         public async Task SetNoGestionGuardaLosReportes()
         {
             string cedula = Db.NuevoVendedor(), cliente = Db.Unique();
-            JObject answer = await Post(Db.Client(cedula), "Api/SetNoGestion", new object[]
+            JObject answer = await Db.Post(Db.Client(cedula), "Api/SetNoGestion", new object[]
             {
                 new { idCliente = cliente, idNovedadNoGestion = "007", idUsuarioMovil = cedula, fechaInicioMovil = "2026-12-14 08:00", latitud = "4.6", fechaRecepcionMovil = "2026-12-14" },
                 new { idCliente = cliente, idNovedadNoGestion = "2", idUsuarioMovil = cedula }
@@ -48,7 +43,7 @@ namespace Tests
         {
             string cedula = Db.NuevoVendedor(), a = Db.Unique(), b = Db.Unique(), otro = Db.Unique();
             Db.Scalar("insert into tbl_vtn_reclamos (idcontactoreclamo, estado, observacionescontacto) values (@p0, 'Abierto', 'llamar'), (@p1, 'Abierto', 'llamar')", a, b);
-            JObject answer = await Post(Db.Client(cedula), "Api/SetReclamo", new object[]
+            JObject answer = await Db.Post(Db.Client(cedula), "Api/SetReclamo", new object[]
             {
                 new { idContactoReclamo = a, solucionReclamo = "Entregado", latitud = "4.6", longitud = "-74.1", fechaInicioMovil = "2026-12-14 08:00", fechaFinMovil = "2026-12-14 08:05", idUsuarioMovil = cedula },
                 new { idContactoReclamo = b, solucionReclamo = "Repuesto", idUsuarioMovil = cedula },
@@ -66,7 +61,7 @@ namespace Tests
         public async Task SetRedotacionGuardaUnaCabeceraPorClienteYSusVentas()
         {
             string cedula = Db.NuevoVendedor(), a = Db.Unique(), b = Db.Unique();
-            JObject answer = await Post(Db.Client(cedula), "Api/SetRedotacion", new[] { Redotacion(a, cedula, "P1"), Redotacion(a, cedula, "P2"), Redotacion(b, cedula, "P1") });
+            JObject answer = await Db.Post(Db.Client(cedula), "Api/SetRedotacion", new[] { Redotacion(a, cedula, "P1"), Redotacion(a, cedula, "P2"), Redotacion(b, cedula, "P1") });
 
             Assert.False((bool)answer["Error"]);
             Assert.Equal($"{a} P1 3 500.25; {a} P2 3 500.25; {b} P1 3 500.25", Db.Scalar(Lineas, cedula));
@@ -79,9 +74,9 @@ namespace Tests
         {
             string cedula = Db.NuevoVendedor(), a = Db.Unique();
             HttpClient client = Db.Client(cedula);
-            await Post(client, "Api/SetRedotacion", new[] { Redotacion(a, cedula, "P1") });
+            await Db.Post(client, "Api/SetRedotacion", new[] { Redotacion(a, cedula, "P1") });
             // The same user, store and end date add to that header; another end date opens a new one.
-            await Post(client, "Api/SetRedotacion", new[] { Redotacion(a, cedula, "P2"), Redotacion(a, cedula, "P3", "2026-12-15") });
+            await Db.Post(client, "Api/SetRedotacion", new[] { Redotacion(a, cedula, "P2"), Redotacion(a, cedula, "P3", "2026-12-15") });
             Assert.Equal($"{a} P1 3 500.25; {a} P2 3 500.25; {a} P3 3 500.25", Db.Scalar(Lineas, cedula));
             Assert.Equal(2, Db.Count("select count(*) from tbl_vtn_redotacion where idcliente = @p0", a));
         }
@@ -91,7 +86,7 @@ namespace Tests
         {
             string cedula = Db.NuevoVendedor();
             HttpClient client = Db.Client(cedula);
-            JObject answer = await Post(client, "Api/SetNoGestion", new[] { new { idCliente = "C1", idNovedadNoGestion = "0071", idUsuarioMovil = (string)null } });
+            JObject answer = await Db.Post(client, "Api/SetNoGestion", new[] { new { idCliente = "C1", idNovedadNoGestion = "0071", idUsuarioMovil = (string)null } });
             Assert.True((bool)answer["Error"]);
             Assert.Equal("Ingrese un idNovedadNoGestion válido; El idUsuarioMovil es obligatorio", (string)answer["MensajeError"]);
 
@@ -99,7 +94,7 @@ namespace Tests
             JObject item = JObject.FromObject(Redotacion(cliente, cedula, "P1"));
             item["observacion"] = null;
             item["fechaVenta"] = "2026-12-13 10:00";
-            answer = await Post(client, "Api/SetRedotacion", new[] { item });
+            answer = await Db.Post(client, "Api/SetRedotacion", new[] { item });
             Assert.True((bool)answer["Error"]);
             Assert.Equal("El idCliente es observacion; Ingrese un fechaVenta válido", (string)answer["MensajeError"]);
             Assert.Equal(0, Db.Count("select count(*) from tbl_vtn_redotacion where idcliente = @p0", cliente));
@@ -114,7 +109,7 @@ namespace Tests
             Db.Scalar("insert into tbl_vtn_mensajedestinatario (idmensaje, iddestinatario) values (@p0, @p1), (@p0, @p2)", id, a, b);
             DateTime antes = (DateTime)Db.Scalar("select now()::timestamp");
 
-            JObject answer = await Post(Db.Client(a), "Api/SetPruebaPost", new { IdPedido = "1" });
+            JObject answer = await Db.Post(Db.Client(a), "Api/SetPruebaPost", new { IdPedido = "1" });
             Assert.True((bool)answer["Error"]);
             Assert.Equal("  Entro al metodo - Try - Paso consulta - Final", (string)answer["MensajeError"]);
             Assert.Equal(0, Db.Count("select count(*) from tbl_vtn_ralrovex where fecha >= @p0 and mensajeerror like '%Método: SelectMensaje -%'", antes));
