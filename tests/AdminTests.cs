@@ -29,7 +29,7 @@ namespace Tests
             return new ClienteNuevoModel
             {
                 IdTipoDocumento = "CC", Documento = documento, Nombre = nombre, Establecimiento = "Tienda", Direccion = "Cl 10", Ciudad = "11001", Telefono = "300",
-                Secuencia = "7", FechaCreacion = DateTime.Parse(creacion), TipoCliente = "Nuevo", IdUsuarioMovil = "800123", ResponsablePago = responsable,
+                Secuencia = "7", FechaCreacion = DateTime.Parse(creacion), FechaInicioMovil = DateTime.Parse(creacion).AddMinutes(-5), FechaRecepcionMovil = DateTime.Parse(creacion), TipoCliente = "Nuevo", IdUsuarioMovil = "800123", ResponsablePago = responsable,
                 IdOficinaVentas = oficina, IdCanalDistribucion = "10", IdGrupoVentas = "G1", IdOrganizacionVentas = "1000", Habilitado = true,
                 NovedadesClienteNuevo = new List<NovedadNuevoModel>(), VentasClienteNuevo = new List<VentaNuevoModel>()
             };
@@ -44,6 +44,39 @@ namespace Tests
             };
         }
 
+        /// <summary>The errors the admin site's forms get for a model, as the DataAnnotations validator gives them.</summary>
+        private static string Errores(object modelo)
+        {
+            var errores = new List<System.ComponentModel.DataAnnotations.ValidationResult>();
+            System.ComponentModel.DataAnnotations.Validator.TryValidateObject(modelo, new System.ComponentModel.DataAnnotations.ValidationContext(modelo), errores, true);
+            return string.Join("; ", errores.Select(e => e.ErrorMessage));
+        }
+
+        [Fact]
+        public void LosFormulariosAceptanDatosComunesYRechazanLosQueNoCumplen()
+        {
+            var nuevo = Nuevo("79111222", "Ana María", "2026-12-14 09:00");
+            nuevo.Id = 12;
+            nuevo.Establecimiento = "Tienda Uno";
+            nuevo.Direccion = "Cl 10 # 5-20";
+            nuevo.Telefono = "3001234567";
+            nuevo.Latitud = "4.61";
+            nuevo.Longitud = "-74.08";
+            nuevo.Observacion = "Abre a las 7";
+            var prospecto = new ClienteProspectoModel
+            {
+                IdContactoProspecto = "PR12", NombreCliente = "Kiosco Uno", DireccionCliente = "Cl 10 # 5", Ciudad = "Bogota", Telefono1 = "6012345", TelefonoMovil = "3001234567",
+                FechaContacto = "20261214", HoraContacto = "0930", Observaciones = "Volver el lunes", ZonaVenta = "Z7", IdGrupoVendedor = "G1", IdOficinaVentas = "BOG",
+                DeOficinaVentas = "Oficina Bogota", DeGrupoVendedor = "Grupo Uno", idUsuarioMovil = "79111222", latitud = "4.61", longitud = "-74.08"
+            };
+            var web = new UsuarioWebModel { Id = 12, Usuario = "lmora", ResponsablePago = "RP10", UsuarioAccion = "admin1", Rol = 1 };
+            Assert.Equal("", Errores(nuevo) + Errores(prospecto) + Errores(web) + Errores(new NovedadNoGestionModel { IdNovedadNoGestion = "A07", NovedadNoGestion = "Cerrado por obra" })
+                             + Errores(new ExisteUsuarioModel { Usuario = "lmora", Password = Db.Clave, IMEI = "356789012345678" }));
+
+            nuevo.Telefono = "300-123";
+            Assert.Equal("Ingrese un Telefono valido", Errores(nuevo));
+        }
+
         [Fact]
         public void ClienteNuevoServiceListaObtieneActualizaYBorra()
         {
@@ -55,6 +88,7 @@ namespace Tests
             Assert.Equal("2:Ana,Eva", lista.NumeroPaginas + ":" + string.Join(",", lista.ClientesNuevos.Select(c => c.Nombre)));
             var ana = servicio.ObtenerListaClienteNuevoService((int)lista.ClientesNuevos[0].Id);
             Assert.Equal(new object[] { d + "1", "RP1", "BOG", new DateTime(2026, 12, 14, 9, 0, 0) }, new object[] { ana.Documento, ana.ResponsablePago, ana.IdOficinaVentas, ana.FechaCreacion });
+            Assert.Equal(new DateTime?[] { ana.FechaCreacion.AddMinutes(-5), ana.FechaCreacion.AddMinutes(-5) }, new[] { ana.FechaInicioMovil, lista.ClientesNuevos[0].FechaInicioMovil });
 
             ana.Nombre = "Ana Ruiz";
             ana.Habilitado = false;

@@ -204,7 +204,7 @@ namespace Tests
             long id = Db.Count("select id from tbl_vtn_margenmicroaliado where responsablepago = @p0", cedula);
 
             var leido = servicio.ObtenerListaMargenMicroaliadoService(id);
-            Assert.Equal(new object[] { 12, inicio, inicio.AddDays(30) }, new object[] { leido.Descuento, leido.FechaInicio, leido.FechaFin });
+            Assert.Equal(new object[] { cedula, 12, inicio, inicio.AddDays(30) }, new object[] { leido.CedulaMicroaliado, leido.Descuento, leido.FechaInicio, leido.FechaFin });
             Assert.Equal(Nombres(a), Nombres(leido));
             Assert.Equal("Cliente " + a[7], leido.Cliente.Single().NombreDestinatarioMercancia);
             var deLista = servicio.ObtenerListaMargenMicroaliadoService().Single(m => m.Id == id);

@@ -98,9 +98,7 @@ namespace SyraTra.BLL
                         newClient.FechaRecepcionMovil = cliente.FechaRecepcionMovil;
                         newClient.Latitud = cliente.Latitud;
                         newClient.Longitud = cliente.Longitud;
-                        // FechaInicioMovil is filled from FechaRecepcionMovil, so both fields
-                        // carry the same value in the result.
-                        newClient.FechaInicioMovil = cliente.FechaRecepcionMovil;
+                        newClient.FechaInicioMovil = cliente.FechaInicioMovil;
                         newClient.FechaFinMovil = cliente.FechaFinMovil;
                         newClient.FechaEnviadoServidor = cliente.FechaEnviadoServidor;
                         newClient.EnvioServidor = cliente.EnvioServidor;
@@ -159,9 +157,7 @@ namespace SyraTra.BLL
                     newClient.FechaRecepcionMovil = tbl_ClienteNuevo.FechaRecepcionMovil;
                     newClient.Latitud = tbl_ClienteNuevo.Latitud;
                     newClient.Longitud = tbl_ClienteNuevo.Longitud;
-                    // FechaInicioMovil takes FechaRecepcionMovil here too, the same as in the list
-                    // mapping.
-                    newClient.FechaInicioMovil = tbl_ClienteNuevo.FechaRecepcionMovil;
+                    newClient.FechaInicioMovil = tbl_ClienteNuevo.FechaInicioMovil;
                     newClient.FechaFinMovil = tbl_ClienteNuevo.FechaFinMovil;
                     newClient.FechaEnviadoServidor = tbl_ClienteNuevo.FechaEnviadoServidor;
                     newClient.EnvioServidor = tbl_ClienteNuevo.EnvioServidor;

@@ -203,6 +203,7 @@ namespace SyraTra.BLL
                         listaMargenMicroaliadoModel = new MapperConfiguration(cfg => cfg.CreateMap<tbl_vtn_MargenMicroaliado, MargenMicroaliadoModel>())
                                                         .CreateMapper()
                                                         .Map<tbl_vtn_MargenMicroaliado, MargenMicroaliadoModel>(obj);
+                        listaMargenMicroaliadoModel.CedulaMicroaliado = obj.ResponsablePago;
 
                         List<CanalDistribucionModel> canaldistribucion_ = new List<CanalDistribucionModel>();
                         // Channels are assigned only when the margin has at least one. With none,

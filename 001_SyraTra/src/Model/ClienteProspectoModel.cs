@@ -16,7 +16,7 @@ namespace SyraTra.Model
         /// </summary>
         [DisplayName("IdContactoProspecto")]
         [StringLength(10, ErrorMessage = "El Id debe se menor a 10 caracteres.")]
-        [RegularExpression("(^[A-Za-z0-9])",
+        [RegularExpression("(^[A-Za-z0-9]+)",
         ErrorMessage = "Ingrese un Id valido")]
         public string IdContactoProspecto { get; set; }
 
@@ -31,21 +31,21 @@ namespace SyraTra.Model
         /// </summary>
         [DisplayName("NombreCliente")]
         [StringLength(100, ErrorMessage = "El Nombre Cliente debe se menor a 100 caracteres.")]
-        [RegularExpression("(^[A-Z a-záéíóúÁÉÍÓÚ])",
+        [RegularExpression("(^[A-Z a-záéíóúÁÉÍÓÚ]+)",
         ErrorMessage = "Ingrese un Nombre Cliente valido")]
         [Required(ErrorMessage = "Nombre Cliente es requerido")]
         public string NombreCliente { get; set; }
 
         [DisplayName("DireccionCliente")]
         [StringLength(80, ErrorMessage = "El Direccion Cliente debe se menor a 80 caracteres.")]
-        [RegularExpression("(^[0-9 A-Za-z-#])",
+        [RegularExpression("(^[0-9 A-Za-z-#]+)",
         ErrorMessage = "Ingrese un Direccion Cliente valido")]
         [Required(ErrorMessage = "Direccion Cliente es requerido")]
         public string DireccionCliente { get; set; }
 
         [DisplayName("Ciudad")]
         [StringLength(40, ErrorMessage = "El Ciudad debe se menor a 40 caracteres.")]
-        [RegularExpression("(^[A-Z a-z])",
+        [RegularExpression("(^[A-Z a-z]+)",
         ErrorMessage = "Ingrese un Ciudad valido")]
         [Required(ErrorMessage = "Ciudad es requerido")]
         public string Ciudad { get; set; }
@@ -55,14 +55,14 @@ namespace SyraTra.Model
         /// </summary>
         [DisplayName("Telefono")]
         [StringLength(30, ErrorMessage = "El Telefono debe se menor a 30 caracteres.")]
-        [RegularExpression("(0-9])",
+        [RegularExpression("([0-9]+)",
         ErrorMessage = "Ingrese un Telefono valido")]
         [Required(ErrorMessage = "Telefono es requerido")]
         public string Telefono1 { get; set; }
 
         [DisplayName("Telefono Movil")]
         [StringLength(30, ErrorMessage = "El Telefono Movil debe se menor a 30 caracteres.")]
-        [RegularExpression("(0-9])",
+        [RegularExpression("([0-9]+)",
         ErrorMessage = "Ingrese un Telefono Movil valido")]
         [Required(ErrorMessage = "Telefono Movil es requerido")]
         public string TelefonoMovil { get; set; }
@@ -73,7 +73,7 @@ namespace SyraTra.Model
         /// </summary>
         [DisplayName("Fecha Contacto")]
         [StringLength(8, ErrorMessage = "El Fecha Contacto debe se menor a 8 caracteres.")]
-        [RegularExpression("(0-9])",
+        [RegularExpression("([0-9]+)",
         ErrorMessage = "Ingrese un Fecha Contacto valido")]
         [Required(ErrorMessage = "Fecha Contacto es requerido")]
         public string FechaContacto { get; set; }
@@ -83,7 +83,7 @@ namespace SyraTra.Model
         /// </summary>
         [DisplayName("Hora Contacto")]
         [StringLength(6, ErrorMessage = "El Hora Contacto debe se menor a 6 caracteres.")]
-        [RegularExpression("(0-9])",
+        [RegularExpression("([0-9]+)",
         ErrorMessage = "Ingrese un Hora Contacto valido")]
         [Required(ErrorMessage = "Hora Contacto es requerido")]
         public string HoraContacto { get; set; }
@@ -94,42 +94,42 @@ namespace SyraTra.Model
         /// </summary>
         [DisplayName("Observaciones")]
         [StringLength(400, ErrorMessage = "La Observacioneso debe se menor a 400 caracteres.")]
-        [RegularExpression("(0-9 A-Za-záéíóúÁÉÍÓÚ])",
+        [RegularExpression("([0-9 A-Za-záéíóúÁÉÍÓÚ]+)",
         ErrorMessage = "Ingrese una Observaciones valido")]
         [Required(ErrorMessage = "Observaciones es requerido")]
         public string Observaciones { get; set; }
 
         [DisplayName("Zona Venta")]
         [StringLength(6, ErrorMessage = "La Zona Venta debe se menor a 6 caracteres.")]
-        [RegularExpression("(0-9A-Za-z])",
+        [RegularExpression("([0-9A-Za-z]+)",
         ErrorMessage = "Ingrese una Zona Venta valido")]
         [Required(ErrorMessage = "Zona Venta  es requerido")]
         public string ZonaVenta { get; set; }
 
         [DisplayName("Grupo Vendedor")]
         [StringLength(4, ErrorMessage = "La Grupo Vendedor debe se menor a 4 caracteres.")]
-        [RegularExpression("(0-9A-Za-z])",
+        [RegularExpression("([0-9A-Za-z]+)",
         ErrorMessage = "Ingrese una Grupo Vendedor valido")]
         [Required(ErrorMessage = "Grupo Vendedor es requerido")]
         public string IdGrupoVendedor { get; set; }
 
         [DisplayName("Oficina Ventas")]
         [StringLength(3, ErrorMessage = "La Oficina Ventas debe se menor a 3 caracteres.")]
-        [RegularExpression("(0-9A-Za-z])",
+        [RegularExpression("([0-9A-Za-z]+)",
         ErrorMessage = "Ingrese una Oficina Ventas valido")]
         [Required(ErrorMessage = "Oficina Ventas es requerido")]
         public string IdOficinaVentas { get; set; }
 
         [DisplayName("De Oficina Ventas")]
         [StringLength(50, ErrorMessage = "De Oficina Ventas debe se menor a 50 caracteres.")]
-        [RegularExpression("(0-9 A-Za-z]+)",
+        [RegularExpression("([0-9 A-Za-z]+)",
         ErrorMessage = "Ingrese De Oficina Ventas valido")]
         [Required(ErrorMessage = "De Oficina Ventas es requerido")]
         public string DeOficinaVentas { get; set; }
 
         [DisplayName("De Grupo Vendedor")]
         [StringLength(50, ErrorMessage = "De Grupo Vendedor debe se menor a 50 caracteres.")]
-        [RegularExpression("(0-9 A-Za-z]+)",
+        [RegularExpression("([0-9 A-Za-z]+)",
         ErrorMessage = "Ingrese De Grupo Vendedors valido")]
         [Required(ErrorMessage = "De Grupo Vendedor es requerido")]
         public string DeGrupoVendedor { get; set; }
@@ -139,13 +139,13 @@ namespace SyraTra.Model
         /// </summary>
         [DisplayName("idUsuarioMovil")]
         [StringLength(10, ErrorMessage = "Ingrese un idUsuarioMovil válido")]
-        [RegularExpression("(^[A-za-z0-9]+)",
+        [RegularExpression("(^[A-Za-z0-9]+)",
         ErrorMessage = "Solo se permiten letras y números")]
         public string idUsuarioMovil { get; set; }
 
         [DisplayName("comentarioVisita")]
         [StringLength(120, ErrorMessage = "Ingrese un comentarioVisita válido")]
-        [RegularExpression("(^[A-za-z0-9]+)",
+        [RegularExpression("(^[A-Za-z0-9]+)",
         ErrorMessage = "Solo se permiten letras y números")]
         public string comentarioVisita { get; set; }
 

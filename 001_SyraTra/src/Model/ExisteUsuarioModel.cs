@@ -14,19 +14,19 @@ namespace SyraTra.Model
         /// </summary>
         [DisplayName("Usuario ")]
         [Required(ErrorMessage = "El Usuario es obligatorio")]
-        [Range(0, 15, ErrorMessage = "Ingrese un Usuario válido")]
+        [StringLength(15, ErrorMessage = "Ingrese un Usuario válido")]
         [RegularExpression("(^[A-Za-z0-9]*$)",
         ErrorMessage = "Solo se letras y números")]
         public string Usuario { get; set; }
 
         [DisplayName("Usuario ")]
         [Required(ErrorMessage = "El Usuario es obligatorio")]
-        [Range(0, 32, ErrorMessage = "Ingrese un Usuario válido")]
+        [StringLength(32, ErrorMessage = "Ingrese un Usuario válido")]
         public string Password { get; set; }
 
         [DisplayName("Usuario ")]
         [Required(ErrorMessage = "El Usuario es obligatorio")]
-        [Range(0, 50, ErrorMessage = "Ingrese un Usuario válido")]
+        [StringLength(50, ErrorMessage = "Ingrese un Usuario válido")]
         [RegularExpression("(^[0-9]*$)",
         ErrorMessage = "Solo se letras y números")]
         public string IMEI { get; set; }

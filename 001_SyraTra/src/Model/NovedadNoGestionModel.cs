@@ -13,13 +13,13 @@ namespace SyraTra.Model
         /// </summary>
         [DisplayName("IdNovedadNoGestion")]
         [StringLength(3, ErrorMessage = "El IdNovedadNoGestion debe tener como maximo 3 caracteres.")]
-        [RegularExpression("(^[0-9A-Za-z])",
+        [RegularExpression("(^[0-9A-Za-z]+)",
         ErrorMessage = "Ingrese un IdNovedadNoGestion valido")]
         public string IdNovedadNoGestion { get; set; }
 
         [DisplayName("NovedadNoGestion")]
         [StringLength(30, ErrorMessage = "El NovedadNoGestion debe tener como maximo 30 caracteres.")]
-        [RegularExpression("(^[0-9 A-Za-z])",
+        [RegularExpression("(^[0-9 A-Za-z]+)",
         ErrorMessage = "Ingrese un NovedadNoGestion valido")]
         [Required(ErrorMessage = "NovedadNoGestion es requerido")]
         public string NovedadNoGestion { get; set; }

@@ -11,8 +11,8 @@ namespace SyraTra.Model
     public class UsuarioWebModel
     {
         [DisplayName("IdUsuarioWeb")]
-        [StringLength(10, ErrorMessage = "El IdUsuarioWeb debe tener como maximo 10 caracteres.")]
-        [RegularExpression(@"(^[0-9])", ErrorMessage = "Ingrese un IdUsuarioWeb válido")]
+        [Range(0, 9999999999, ErrorMessage = "El IdUsuarioWeb debe tener como maximo 10 caracteres.")]
+        [RegularExpression(@"(^[0-9]+)", ErrorMessage = "Ingrese un IdUsuarioWeb válido")]
         public int Id { get; set; }
 
         /// <summary>
@@ -20,7 +20,7 @@ namespace SyraTra.Model
         /// </summary>
         [DisplayName("Usuario Web")]
         [StringLength(32, ErrorMessage = "El Usuario Web dese se menor a 32 caracteres.")]
-        [RegularExpression(@"(^[A-Za-z0-9])", ErrorMessage = "Ingrese un Usuario Web válido")]
+        [RegularExpression(@"(^[A-Za-z0-9]+)", ErrorMessage = "Ingrese un Usuario Web válido")]
         [Required(ErrorMessage = "Usuario web es requerido")]
         public string Usuario { get; set; }
 
@@ -32,12 +32,12 @@ namespace SyraTra.Model
         /// </summary>
         [DisplayName("Responsable Pago")]
         [StringLength(10, ErrorMessage = "El Responsable Pago Web dese se menor a 10 caracteres.")]
-        [RegularExpression(@"(^[A-Za-z0-9])", ErrorMessage = "Ingrese un Responsable Pago válido")]
+        [RegularExpression(@"(^[A-Za-z0-9]+)", ErrorMessage = "Ingrese un Responsable Pago válido")]
         public string ResponsablePago { get; set; }
 
         [DisplayName("Usuario Accion")]
         [StringLength(15, ErrorMessage = "El Usuario Accion Pago Web dese se menor a 15 caracteres.")]
-        [RegularExpression(@"(^[A-Za-z0-9])", ErrorMessage = "Ingrese un Usuario Accion válido")]
+        [RegularExpression(@"(^[A-Za-z0-9]+)", ErrorMessage = "Ingrese un Usuario Accion válido")]
         public string UsuarioAccion { get; set; }
         [DisplayName("UsuarioMovil")]
         public bool? UsuarioMovil { get; set; }
