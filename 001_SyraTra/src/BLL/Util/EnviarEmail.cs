@@ -34,15 +34,19 @@ namespace SyraTra.BLL.Util
             try
             {
                 smtp.Send(msg);
-                msg.Dispose();
                 return true;
 
             }
             catch (Exception ex1)
             {
-
+                new MeldeVio.BLL.Log.RalroVex().InsertRalroVex("Proyecto: SyraTra - Clase: EnviarEmail - Método: enviarEmail - Error: " + ex1.Message + " INNER: " + (ex1.InnerException != null ? ex1.InnerException.ToString() : "No hay inner"));
             }
-            // Send failures are swallowed here, so false is the caller's only signal.
+            finally
+            {
+                msg.Dispose();
+                smtp.Dispose();
+            }
+            // A send failure is logged and answers false.
             return false;
         }
     }
