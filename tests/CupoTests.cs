@@ -16,7 +16,7 @@ namespace Tests
         }
 
         [Fact]
-        public async Task SetCupoBorraElCupoPendienteQueCoincide()
+        public async Task SetCupoActualizaElCupoPendienteQueCoincide()
         {
             string cedula = Db.NuevoVendedor();
             string contrato = Db.Unique(), edicion = Db.Unique();
@@ -26,8 +26,8 @@ namespace Tests
             var answer = await Db.Post(Db.Client(cedula), "Api/SetCupo", new[] { Cupo(contrato, edicion), Cupo(Db.Unique(), edicion) });
 
             Assert.False((bool)answer["Error"]);
-            Assert.Equal(0, Db.Count("select count(*) from tbl_vtn_cupos where contrato = @p0 and enviadoservidor is null", contrato));
-            Assert.Equal(1, Db.Count("select count(*) from tbl_vtn_cupos where contrato = @p0 and enviadoservidor", contrato));
+            Assert.Equal("5 2026-12-14 08:00:00 2026-12-14 08:05:00 800123 4.6 -74.1", Db.Scalar("select concat_ws(' ', cantidadsugerida, fechainiciomovil, fechafinmovil, idusuariomovil, latitud, longitud) from tbl_vtn_cupos where contrato = @p0 and enviadoservidor is null", contrato));
+            Assert.Equal(1, Db.Count("select count(*) from tbl_vtn_cupos where contrato = @p0 and enviadoservidor and cantidadsugerida is null", contrato));
         }
 
         [Fact]

@@ -36,8 +36,6 @@ namespace MeldeVio.BLL
                                                                                 c.EnviadoServidor == null).FirstOrDefault();
                             if (cup != null)
                             {
-                                // The fields are set just before the row is removed, so these
-                                // values are not persisted.
                                 cup.CantidadSugerida = item.CantidadSugerida;
                                 cup.FechaInicioMovil = item.FechaInicioMovil;
                                 cup.FechaFinMovil = item.FechaFinMovil;
@@ -48,9 +46,7 @@ namespace MeldeVio.BLL
                                 cup.Longitud = item.Longitud;
                                 cup.FechaRecepcionMovil = item.FechaRecepcionMovil;
                                 db.tbl_vtn_Cupos.Attach(cup);
-                                // A matched pending row is deleted, so a second sync of the same
-                                // contract and edition finds nothing to match.
-                                db.tbl_vtn_Cupos.Remove(cup);
+                                db.Entry(cup).State = System.Data.Entity.EntityState.Modified;
                                 db.SaveChanges();
                             }
                         }
