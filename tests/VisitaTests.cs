@@ -75,9 +75,9 @@ namespace Tests
             string cedula = Db.NuevoVendedor(), a = Db.Unique();
             HttpClient client = Db.Client(cedula);
             await Db.Post(client, "Api/SetRedotacion", new[] { Redotacion(a, cedula, "P1") });
-            // The same user, store and end date add to that header; another end date opens a new one.
-            await Db.Post(client, "Api/SetRedotacion", new[] { Redotacion(a, cedula, "P2"), Redotacion(a, cedula, "P3", "2026-12-15") });
-            Assert.Equal($"{a} P1 3 500.25; {a} P2 3 500.25; {a} P3 3 500.25", Db.Scalar(Lineas, cedula));
+            // The same user, store and end date add to that header, also after a new one; another end date opens a new one.
+            await Db.Post(client, "Api/SetRedotacion", new[] { Redotacion(a, cedula, "P2"), Redotacion(a, cedula, "P3", "2026-12-15"), Redotacion(a, cedula, "P4") });
+            Assert.Equal($"{a} P1 3 500.25; {a} P2 3 500.25; {a} P4 3 500.25; {a} P3 3 500.25", Db.Scalar(Lineas, cedula));
             Assert.Equal(2, Db.Count("select count(*) from tbl_vtn_redotacion where idcliente = @p0", a));
         }
 

@@ -88,9 +88,8 @@ namespace MeldeVio.BLL
                                 database.SaveChanges();
                             }
 
-                            // After a header is saved its Id stays non-zero for later items, so
-                            // they use that header rather than the one looked up.
-                            redotacionVenta.IdRedotacion = redotacion.Id == 0 ? idRedotacion : redotacion.Id;
+                            // A header found by the lookup is used; otherwise the one just saved.
+                            redotacionVenta.IdRedotacion = idRedotacion == 0 ? redotacion.Id : idRedotacion;
                             redotacionVenta.IdProducto = item.idProducto;
                             redotacionVenta.ValorUnitarioVenta = item.valorUnitarioVenta;
                             redotacionVenta.Cantidad = item.cantidad;
