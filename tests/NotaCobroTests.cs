@@ -230,7 +230,7 @@ namespace Tests
             Assert.True(servicio.InsertarMargenMicroaliaService(Margen("m1", 10, inicio, a)));
             Assert.False(servicio.InsertarMargenMicroaliaService(Margen("m2", 15, inicio, a)));
 
-            // A margin whose sets the stored one holds is a repeat; one more channel, or other dates, is not.
+            // A margin whose sets the stored one holds is a repeat; one more channel, another publication, or other dates, is not.
             var parte = Margen("m3", 15, inicio, a);
             parte.Producto = new List<ProductoModel>();
             Assert.False(servicio.InsertarMargenMicroaliaService(parte));
@@ -240,6 +240,9 @@ namespace Tests
             Assert.True(servicio.InsertarMargenMicroaliaService(mas));
             Assert.True(servicio.InsertarMargenMicroaliaService(Margen("m5", 15, inicio.AddDays(1), a)));
             Assert.Equal(2, margenes());
+            var otra = Margen("m6", 15, inicio, a);
+            otra.Publicacion = new List<PublicacionModel> { new PublicacionModel { IdPublicacion = b[4] } };
+            Assert.True(servicio.InsertarMargenMicroaliaService(otra));
         }
 
         [Fact]

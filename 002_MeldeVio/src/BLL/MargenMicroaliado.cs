@@ -145,6 +145,17 @@ namespace MeldeVio.BLL
                                     count = ComparaLongitud(organizacionesId.Count(), entidad.Count(), count);
                                 }
                             }
+                            if (margen.tbl_vtn_Publicacion != null)
+                            {
+                                var organizacionesId = margenMicroaliado.tbl_vtn_Publicacion
+                                    .Select(ov => ov.IdPublicacion).ToList();
+                                var entidad = margen.tbl_vtn_Publicacion
+                                    .Where(ov => organizacionesId.Contains(ov.IdPublicacion)).ToList();
+                                if (entidad != null)
+                                {
+                                    count = ComparaLongitud(organizacionesId.Count(), entidad.Count(), count);
+                                }
+                            }
                             // ResponsablePago and Cliente are matched on ResponsablePago and
                             // DestinatarioMercancia rather than an Id column, so two rows sharing
                             // those values count as the same entry.
