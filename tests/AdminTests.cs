@@ -372,9 +372,9 @@ namespace Tests
                 ("Proyecto: SyraTra - Clase: MensajeService - Método: InsertarMensajeService - Error: Object reference%", () => servicio.InsertarMensajeService(mensaje(Db.Unique(), "anonimo", new List<UsuarioMensajeModel> { para(a) }))),
                 ("Proyecto: MeldeVio - Clase: Mensaje - Método: InsertMensaje - Error: %", () => servicio.InsertarMensajeService(mensaje(web, "\0", new List<UsuarioMensajeModel> { para(a) }))));
 
-            // A recipient written twice is logged once and the message still counts as sent; one that is no seller has no name.
+            // A recipient written twice is logged once and the answer is false; one that is no seller has no name.
             long antes = Db.Count(Log, "Proyecto: MeldeVio - Clase: Mensaje - Método: InsertMensajeDestinatario - Parametro: IdDestinatario: " + a + "%");
-            Assert.True(servicio.InsertarMensajeService(mensaje(web, "doble", new List<UsuarioMensajeModel> { para(a), para(a), para(nadie) })));
+            Assert.False(servicio.InsertarMensajeService(mensaje(web, "doble", new List<UsuarioMensajeModel> { para(a), para(nadie), para(a) })));
             Assert.Equal(antes + 1, Db.Count(Log, "Proyecto: MeldeVio - Clase: Mensaje - Método: InsertMensajeDestinatario - Parametro: IdDestinatario: " + a + "%"));
             var doble = servicio.ObtenerListaMensajeService().Single(m => m.mensaje == texto + "doble");
             Assert.Equal(new[] { a + " Ana Ruiz", nadie + " " }.OrderBy(x => x), doble.listaUsuarioMensaje.Select(u => u.IdUsuarioMovil + " " + u.NombreUsuarioMovil).OrderBy(x => x));

@@ -130,6 +130,9 @@ namespace Tests
 
             Assert.True((bool)answer["Error"]);
             Assert.Equal("No se pudo realizar la insercion en la tabla de ClienteProspecto.", (string)answer["MensajeError"]);
+            // So does a prospect whose lookup the database refuses.
+            answer = await Enviar(Db.Client(cedula), "Api/setVisitaProspecto", Visita(p1, cedula, "Interesado", "2026-12-14"), Visita("P\0", cedula, "Volver", "2026-12-15"));
+            Assert.True((bool)answer["Error"]);
             Assert.Equal(0, Db.Count("select count(*) from tbl_vtn_clienteprospecto where idcontactoprospecto in (@p0, @p1) and comentariovisita is not null", p1, p2));
         }
 

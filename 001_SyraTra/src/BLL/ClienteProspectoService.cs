@@ -198,10 +198,8 @@ namespace SyraTra.BLL
                         listClienteProspectoBD.Add(mapper.Map<ClienteProspectoModel, tbl_vtn_ClienteProspecto>(clienteProspectoModel));
                     }
                  
-                    // The data layer's result is ignored, so this returns true whenever no
-                    // exception is thrown.
-                    clienteProspecto.UpdateClienteProspectoWebApi(listClienteProspectoBD);
-                    return true;
+                    // True only when the data layer saved the whole batch.
+                    return clienteProspecto.UpdateClienteProspectoWebApi(listClienteProspectoBD);
                 }
             }
             catch (Exception ex)

@@ -94,7 +94,8 @@ namespace SyraTra.BLL
                             // Every recipient starts as unread.
                             modeloDestinatario.Leido = false;
                             modeloDestinatario.IdMensaje = id;
-                            mensaje.InsertMensajeDestinatario(modeloDestinatario);
+                            if (!mensaje.InsertMensajeDestinatario(modeloDestinatario))
+                                return false;
                         }
 
                         // An empty recipient list still counts as success once the message row

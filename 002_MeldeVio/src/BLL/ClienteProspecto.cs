@@ -174,9 +174,9 @@ namespace MeldeVio.BLL
                     {
                         foreach (var item in clienteProspecto)
                         {
-                            // Items whose id is not found are skipped silently, and the method
-                            // still returns true.
-                            tbl_vtn_ClienteProspecto clienteProsp = SelectClienteProspecto(item.IdContactoProspecto);
+                            // Items whose id is not found are skipped, and the method still
+                            // returns true; a failing lookup throws and fails the whole batch.
+                            tbl_vtn_ClienteProspecto clienteProsp = db.tbl_vtn_ClienteProspecto.Where(cp => cp.IdContactoProspecto == item.IdContactoProspecto).FirstOrDefault();
                             if (clienteProsp != null)
                             {
                                 // Stores only the server's current hour as text, for example "14",
@@ -192,6 +192,8 @@ namespace MeldeVio.BLL
                                 db.Entry(clienteProsp).State = System.Data.Entity.EntityState.Modified;
                                 db.SaveChanges();
                             }
+                            else
+                                log.InsertRalroVex("No se encuentran registro en la tabla cliente prospecto para el id: " + item.IdContactoProspecto);
                         }
                         // Complete is reached only after every item saved; without it, disposing
                         // the scope rolls everything back.

@@ -35,7 +35,7 @@ namespace MeldeVio.BLL
             }
             return 0;
         }
-        public void InsertMensajeDestinatario(tbl_vtn_MensajeDestinatario mensajeDestinatario)
+        public bool InsertMensajeDestinatario(tbl_vtn_MensajeDestinatario mensajeDestinatario)
         {
             try
             {
@@ -44,6 +44,7 @@ namespace MeldeVio.BLL
                     ctx.tbl_vtn_MensajeDestinatario.Attach(mensajeDestinatario);
                     ctx.tbl_vtn_MensajeDestinatario.Add(mensajeDestinatario);
                     ctx.SaveChanges();
+                    return true;
                 }
             }
             catch (Exception ex)
@@ -53,6 +54,7 @@ namespace MeldeVio.BLL
                 log.InsertRalroVex("Proyecto: MeldeVio - Clase: Mensaje - Método: InsertMensajeDestinatario - Parametro: IdDestinatario: "+ mensajeDestinatario.IdDestinatario + "IdMensaje:" + mensajeDestinatario.IdMensaje + " - Error: "
                     + ex.Message + " INNER: " + (ex.InnerException != null ? ex.InnerException.ToString() : "No hay inner"));
             }
+            return false;
         }
  
         /// <summary>

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.Entity;
 using System.Linq;
+using System.Transactions;
 using MeldeVio.BLL.Log;
 using MeldeVio.EDMX;
 
@@ -103,11 +104,12 @@ namespace MeldeVio.BLL
         // INSERT
         public bool InsertUsuarioWeb(tbl_vtn_UsuarioWeb usuarioWeb, int rol)
         {
-            // Inserts the user and then one role link row; returns false and logs if either save
-            // throws.
+            // Inserts the user and then one role link row in one transaction; returns false and
+            // logs, keeping neither row, if either save throws.
             tbl_vtn_UsuarioWebRol usuarioWebRol = new tbl_vtn_UsuarioWebRol();
             try
             {
+                using (TransactionScope scope = new TransactionScope())
                 using (ist_ralnenoEntities context = new ist_ralnenoEntities())
                 {
                     // Quitamos la clave
@@ -116,14 +118,15 @@ namespace MeldeVio.BLL
                     context.tbl_vtn_UsuarioWeb.Attach(usuarioWeb);
                     context.tbl_vtn_UsuarioWeb.Add(usuarioWeb);
                     // This first save must run before the role row is built, because it fills
-                    // usuarioWeb.Id from the database. If the second save fails, the user row
-                    // stays without a role.
+                    // usuarioWeb.Id from the database. If the second save fails, the scope is not
+                    // completed and the user row is rolled back.
                     context.SaveChanges();
                     // Insertamos el rol en la tabla intermedia
                     usuarioWebRol.IdRole = rol;
                     usuarioWebRol.IdUsuario = usuarioWeb.Id;
                     context.tbl_vtn_UsuarioWebRol.Add(usuarioWebRol);
                     context.SaveChanges();
+                    scope.Complete();
                     return true;
                 }
             }
