@@ -153,8 +153,8 @@ namespace Tests
             Assert.True(servicio.InsertarTrackingService(new TrackingModel { usuarioMovil = usuario, Latitud = "4.8", Longitud = "-74.3", Fecha = dia.AddHours(25) }));
             Assert.Equal(4, Db.Count("select count(*) from tbl_vtn_tracking where usuariomovil = @p0", usuario));
 
-            // Both ends of the 24 hours count, and points at latitude or longitude "0" are left out.
-            Assert.Equal("4.6,4.7", string.Join(",", servicio.ObtenerListaTrackingService(usuario, dia).Select(t => t.Latitud).OrderBy(x => x)));
+            // The 24 hours end before the next midnight, and points at latitude or longitude "0" are left out.
+            Assert.Equal("4.6", string.Join(",", servicio.ObtenerListaTrackingService(usuario, dia).Select(t => t.Latitud).OrderBy(x => x)));
             Assert.Equal("4.7,4.8", string.Join(",", servicio.ObtenerListaTrackingService(usuario, dia.AddDays(1)).Select(t => t.Latitud).OrderBy(x => x)));
             Assert.Empty(servicio.ObtenerListaTrackingService(Db.Unique(), dia));
             Assert.Null(servicio.ObtenerListaTrackingService(null, dia) ?? servicio.ObtenerListaTrackingService("", dia));

@@ -25,12 +25,12 @@ namespace MeldeVio.BLL
             {
                 using (ist_ralnenoEntities context = new ist_ralnenoEntities())
                 {
-                    // Both ends are inclusive, so fecha 00:00 gives 00:00 to 24:00 of that day,
-                    // and a point stamped exactly at the next midnight falls in two days.
+                    // The end is exclusive, so fecha 00:00 gives 00:00 up to but not including
+                    // 24:00 of that day, and a point stamped at the next midnight falls in one day.
                     DateTime fechaFin = fecha.AddHours(24);
 
                     var lst = context.tbl_vtn_Tracking.Where(c => c.usuarioMovil == idUsuarioMovil
-                        && c.Fecha >= fecha && c.Fecha <= fechaFin && c.Latitud != "0" && c.Longitud != "0").ToList();
+                        && c.Fecha >= fecha && c.Fecha < fechaFin && c.Latitud != "0" && c.Longitud != "0").ToList();
 
                     // ToList never returns null; no match yields an empty list, so this log line
                     // is never written.

@@ -23,8 +23,8 @@ namespace MeldeVio.BLL
         /// </summary>
         public bool InsertTranslado(List<TransladoBD> transladoMercancia)
         {
-            // A single entity instance is reused for every list item; after the first Add it is
-            // already tracked, so later iterations overwrite and save that same row.
+            // A single entity instance is reused for every list item; each Add puts it back in the
+            // Added state, so every item is saved as a new row with its own values.
             tbl_vtn_TrasladoMercancia _traslado = new tbl_vtn_TrasladoMercancia();
             try
             {
