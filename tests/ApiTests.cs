@@ -1,3 +1,4 @@
+using System.ComponentModel.DataAnnotations;
 using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;
@@ -12,6 +13,8 @@ namespace Tests
         {
             HttpResponseMessage response = await Db.Client().GetAsync("Api/SetPruebaGet");
             Assert.Equal(HttpStatusCode.Unauthorized, response.StatusCode);
+            foreach (string ruta in new[] { "SetClienteNuevo", "SetDevoucion", "Resumen", "SetNovedadNoGestion", "SetFlashCompetencia", "SetFlashPropio" })
+                Assert.Equal(HttpStatusCode.Unauthorized, (await Db.Client().PostAsync("Api/" + ruta, Db.Json(new object[0]))).StatusCode);
         }
 
         [Fact]
@@ -36,6 +39,13 @@ namespace Tests
             };
             foreach (HttpClient client in clientes)
                 Assert.Equal(HttpStatusCode.Unauthorized, (await client.GetAsync("Api/SetPruebaGet")).StatusCode);
+        }
+
+        [Fact]
+        public void UsuarioViewAceptaUnIngresoComun()
+        {
+            var usuario = new CymeRia.Models.UsuarioView { Usuario = "u917001", Password = Db.Clave, IMEI = "356789012345678" };
+            Assert.True(Validator.TryValidateObject(usuario, new ValidationContext(usuario), null, true));
         }
     }
 }

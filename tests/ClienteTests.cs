@@ -44,7 +44,7 @@ namespace Tests
         public async Task SetClienteNuevoGuardaClientesNovedadesYVentas()
         {
             string d1 = Db.Unique(), d2 = Db.Unique();
-            var answer = await Enviar(Db.Client(), "Api/SetClienteNuevo",
+            var answer = await Enviar(Db.Client(Db.NuevoVendedor()), "Api/SetClienteNuevo",
                 Cliente(d1, "Ana", "800123", new[] { Novedad("0", "N1") }, new[] { Venta("P1"), Venta("P2", "4") }),
                 Cliente(d2, "Eva", "800123", new object[0], new[] { Venta("P3") }));
 
@@ -59,8 +59,9 @@ namespace Tests
         public async Task SetClienteNuevoValidaNovedadesYVentasYSinListasNoGuarda()
         {
             string d1 = Db.Unique(), d2 = Db.Unique();
-            var invalido = await Enviar(Db.Client(), "Api/SetClienteNuevo", Cliente(d1, "Ana", "800123", new[] { Novedad("0", "N123") }, new[] { Venta(null) }));
-            var sinListas = await Enviar(Db.Client(), "Api/SetClienteNuevo", Cliente(d2, "Eva", "800123", new object[0], null));
+            var client = Db.Client(Db.NuevoVendedor());
+            var invalido = await Enviar(client, "Api/SetClienteNuevo", Cliente(d1, "Ana", "800123", new[] { Novedad("0", "N123") }, new[] { Venta(null) }));
+            var sinListas = await Enviar(client, "Api/SetClienteNuevo", Cliente(d2, "Eva", "800123", new object[0], null));
 
             Assert.True((bool)invalido["Error"]);
             Assert.Equal("Ingrese un idNovedad válido; IdProducto es obligatorio", (string)invalido["MensajeError"]);
@@ -73,7 +74,7 @@ namespace Tests
         {
             string cedula = Db.NuevoVendedor();
             string d1 = Db.Unique(), d2 = Db.Unique();
-            await Enviar(Db.Client(), "Api/SetClienteNuevo", Cliente(d1, "Ana", cedula, new object[0], new object[0]), Cliente(d2, "Eva", cedula, new object[0], new object[0]));
+            await Enviar(Db.Client(cedula), "Api/SetClienteNuevo", Cliente(d1, "Ana", cedula, new object[0], new object[0]), Cliente(d2, "Eva", cedula, new object[0], new object[0]));
 
             var answer = await Enviar(Db.Client(cedula), "Api/SetActualizarClienteNuevo",
                 Cliente(d1, "Ana Ruiz", cedula, new object[0], new object[0]), Cliente(d2, "Eva Ruiz", cedula, new object[0], new object[0]));
@@ -87,7 +88,7 @@ namespace Tests
         {
             string cedula = Db.NuevoVendedor();
             string d1 = Db.Unique(), d2 = Db.Unique();
-            await Enviar(Db.Client(), "Api/SetClienteNuevo", Cliente(d1, "Ana", cedula, new object[0], new object[0]), Cliente(d2, "Eva", "800123", new object[0], new object[0]));
+            await Enviar(Db.Client(cedula), "Api/SetClienteNuevo", Cliente(d1, "Ana", cedula, new object[0], new object[0]), Cliente(d2, "Eva", "800123", new object[0], new object[0]));
 
             var answer = await Enviar(Db.Client(cedula), "Api/SetActualizarClienteNuevo",
                 Cliente(d1, "Ana Ruiz", cedula, new object[0], new object[0]), Cliente(d2, "Eva Ruiz", cedula, new object[0], new object[0]));
@@ -140,7 +141,7 @@ namespace Tests
         public async Task SetNovedadNoGestionGuardaLasNovedades()
         {
             string c = Db.Count("select floor(random() * 1000000000)::bigint").ToString();
-            var answer = await Enviar(Db.Client(), "Api/SetNovedadNoGestion", Novedad(c, "N1"), Novedad(c, "N2"));
+            var answer = await Enviar(Db.Client(Db.NuevoVendedor()), "Api/SetNovedadNoGestion", Novedad(c, "N1"), Novedad(c, "N2"));
 
             Assert.False((bool)answer["Error"]);
             Assert.Equal("N1 2026-12-14 09:00:00 2026-12-14 00:00:00 800123,N2 2026-12-14 09:00:00 2026-12-14 00:00:00 800123",
@@ -153,7 +154,7 @@ namespace Tests
             string c = Db.Count("select floor(random() * 1000000000)::bigint").ToString();
             const string registro = "select count(*) from tbl_vtn_ralrovex where mensajeerror = 'Proyecto: CymeRia.Controllers - Clase: NoGestionController - Método: SetNovedadNoGestion - Error: El idNovedad es obligatorio; Ingrese un fechaRecepcionMovil válido'";
             long antes = Db.Count(registro);
-            var answer = await Enviar(Db.Client(), "Api/SetNovedadNoGestion",
+            var answer = await Enviar(Db.Client(Db.NuevoVendedor()), "Api/SetNovedadNoGestion",
                 Novedad(c, "N1"), new { idClienteNuevo = c, fechaVisita = "2026-12-14", idUsuarioMovil = "800123", fechaInicioMovil = "2026-12-14", fechaFinMovil = "2026-12-14", fechaRecepcionMovil = "2026-12-14 09:00" });
 
             Assert.True((bool)answer["Error"]);

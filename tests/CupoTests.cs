@@ -42,6 +42,9 @@ namespace Tests
             Assert.True((bool)answer["Error"]);
             Assert.Equal("Ingrese un contrato válido", (string)answer["MensajeError"]);
             Assert.Equal(antes + 1, Db.Count(registro));
+            JObject cupo = JObject.FromObject(Cupo(Db.Unique(), "E1"));
+            cupo["cantidadSugerida"] = "cinco";
+            Assert.True((bool)(await Db.Post(Db.Client(cedula), "Api/SetCupo", new[] { cupo }))["Error"]);
         }
     }
 }

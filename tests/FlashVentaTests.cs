@@ -9,7 +9,7 @@ namespace Tests
     {
         private static async Task<JObject> Post(string ruta, object body)
         {
-            return await Db.Post(Db.Client(), ruta, body);
+            return await Db.Post(Db.Client(Db.NuevoVendedor()), ruta, body);
         }
 
         private static object Competencia(string cliente, string novedad, string producto, string despachada)
@@ -66,7 +66,9 @@ namespace Tests
             // Quantities are checked only for length: a word passes validation, fails to map and
             // nothing of the list is stored.
             cliente = Db.Unique();
-            await Post("Api/SetFlashCompetencia", new[] { Competencia(cliente, "3", "7", "10"), Competencia(cliente, "4", "7", "diez") });
+            answer = await Post("Api/SetFlashCompetencia", new[] { Competencia(cliente, "3", "7", "10"), Competencia(cliente, "4", "7", "diez") });
+            Assert.True((bool)answer["Error"]);
+            Assert.True((bool)(await Post("Api/SetFlashPropio", new[] { new { idPedido = "1", pendiente = "cuatro" } }))["Error"]);
             Assert.Equal(0, Db.Count("select count(*) from tbl_vtn_flashventacompetencia where idcliente = @p0", cliente));
             Assert.Equal(1, Db.Count("select count(*) from tbl_vtn_ralrovex where fecha >= @p0 and mensajeerror like 'Proyecto:CymeRia.Controllers - Clase: FlashVentaController - Método: SetFlashCompetencia - Error: %'", antes));
         }

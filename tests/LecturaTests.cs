@@ -174,7 +174,7 @@ namespace Tests
             Db.Scalar("insert into tbl_vtn_actualizaciondatos (idcliente, idusuariomovil, fecharecepcionmovil) values (@p1, @p0, '2026-11-10 08:00'), (@p1, @p0, '2026-11-10 09:00'), (@p2, @p0, '2026-11-10 09:00')", cedula, x, y);
             Db.Scalar("insert into tbl_vtn_nogestion (idcliente, idusuariomovil, fecharecepcionmovil) values (@p1, @p0, '2026-11-11 08:00')", cedula, x);
 
-            JToken answer = await Post(Db.Client(), "Api/Resumen", Resumen(cedula, "2026-11-01", "2026-11-30"));
+            JToken answer = await Post(Db.Client(cedula), "Api/Resumen", Resumen(cedula, "2026-11-01", "2026-11-30"));
 
             Assert.Equal("2026-11-10T00:00:00 5 3 2 1500 5500 700 300 2500 2 -; 2026-11-11T00:00:00 4 4 - - - - - - - 1",
                 Campos(answer, "Fecha", "TotalDevuelto", "DevolucionLunes", "DevolucionJuevesElenco", "TotalEfectivo", "TotalAbonadoClientes",
@@ -202,7 +202,7 @@ namespace Tests
             Pago(cedula, 0, 999, "2026-11-01 10:00");
             Pago(otro, 0, 888, "2026-10-10");
             Assert.Equal("2026-10-10T00:00:00 - 1000; 2026-10-30T00:00:00 3 -",
-                Campos(await Post(Db.Client(), "Api/Resumen", Resumen(cedula, "2026-10-01", "2026-10-31")), "Fecha", "TotalDevuelto", "TotalAbonadoClientes"));
+                Campos(await Post(client, "Api/Resumen", Resumen(cedula, "2026-10-01", "2026-10-31")), "Fecha", "TotalDevuelto", "TotalAbonadoClientes"));
             Assert.Equal("3 10 1000 3 10", Campos(await Post(client, "Api/DevolucionResumen", Resumen(cedula, "2026-10-01", "2026-10-31", zona)),
                 "cantidadDevuelta", "cantidadDespachada", "TotalCobros", "TotalDevuelta", "TotalDespachos"));
         }

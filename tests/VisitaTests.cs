@@ -55,6 +55,8 @@ namespace Tests
             Assert.Equal($"Entregado Abierto llamar 4.6 2026-12-14 08:05:00 {cedula} t t", Db.Scalar(reclamo, a));
             Assert.Equal($"Repuesto Abierto llamar {cedula} t t", Db.Scalar(reclamo, b));
             Assert.Equal(0, Db.Count("select count(*) from tbl_vtn_reclamos where idcontactoreclamo = @p0", otro));
+            answer = await Db.Post(Db.Client(cedula), "Api/SetReclamo", new[] { new { idContactoReclamo = a, solucionReclamo = "Otra", fechaFinMovil = "14/14/2026" } });
+            Assert.True((bool)answer["Error"]);
         }
 
         [Fact]

@@ -12,6 +12,7 @@ namespace CymeRia.Controllers
 {
     public class ClienteController : ApiController
     {
+        [Authorize]
         [HttpPost]
         [Route("Api/SetClienteNuevo")]
         public Respuesta SetClienteNuevo(List<ClienteNuevo> listCliente)

@@ -24,6 +24,7 @@ namespace CymeRia.Controllers
         public Respuesta SetCupo(List<Cupo> listCupo)
         {
             Respuesta respuesta = new Respuesta();
+            respuesta.Error = true;
             try
             {
                 if (ModelState.IsValid)

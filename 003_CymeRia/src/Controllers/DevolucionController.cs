@@ -19,11 +19,13 @@ namespace CymeRia.Controllers
         List<DevolucionModel> listDevolucionModel = new List<DevolucionModel>();
         RalroVex log = new RalroVex();
 
+        [Authorize]
         [Route("Api/SetDevoucion")]
         [HttpPost]
         public Respuesta SetDevoucion(List<Devolucion> listDevolucion)
         {
             Respuesta respuesta = new Respuesta();
+            respuesta.Error = true;
             try
             {
                 if (ModelState.IsValid)
@@ -33,7 +35,7 @@ namespace CymeRia.Controllers
 
                     foreach (Devolucion devolucion in listDevolucion)
                     {
-                        devolucion.numeroRecibo = "123";
+                        devolucion.numeroRecibo = devolucion.numeroRecibo ?? "0";
                         if (devolucion.cantidadDevuelta.Trim().Equals("")) { devolucion.cantidadDevuelta = "0"; }
                         if (devolucion.numeroPlanilla.Trim().Equals("")) { devolucion.numeroPlanilla = "0"; }
                         if(!string.IsNullOrEmpty(devolucion.numeroPlanilla)) {

@@ -18,11 +18,13 @@ namespace CymeRia.Controllers
         List<FlashVentaPropioModel> listFlashVentaPropioModel = new List<FlashVentaPropioModel>();
         RalroVex log = new RalroVex();
 
+        [Authorize]
         [Route("Api/SetFlashCompetencia")]
         [HttpPost]
         public Respuesta SetFlashCompetencia(List<FlashVentaCompetencia> listFlashVentaCompetencia)
         {
             Respuesta respuesta = new Respuesta();
+            respuesta.Error = true;
             try
             {
                 if (ModelState.IsValid)
@@ -40,6 +42,10 @@ namespace CymeRia.Controllers
                     if (_flashService.InsertarFlashVentaCompetenciaService(listFlashVentaCompetenciaModel))
                     {
                         respuesta.Error = false;
+                    }
+                    else
+                    {
+                        respuesta.MensajeError = "No se pudo realizar la insercion en la tabla de FlashVentaCompetencia.";
                     }
                 }
                 else
@@ -64,11 +70,13 @@ namespace CymeRia.Controllers
             return respuesta;
         }
 
+        [Authorize]
         [Route("Api/SetFlashPropio")]
         [HttpPost]
         public Respuesta SetFlashPropio(List<FlashVentaPropio> ListFlashVentaPropio)
         {
             Respuesta respuesta = new Respuesta();
+            respuesta.Error = true;
             try
             {
                 if (ModelState.IsValid)

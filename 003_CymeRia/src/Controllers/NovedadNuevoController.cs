@@ -13,6 +13,7 @@ namespace CymeRia.Controllers
     {
         private NovedadNuevaService _novedadNuevaService = new NovedadNuevaService();
         private MeldeVio.BLL.Log.RalroVex log = new MeldeVio.BLL.Log.RalroVex();
+        [Authorize]
         [Route("Api/SetNovedadNoGestion")]
         [HttpPost]
         public Respuesta SetNovedadNueva(List<NovedadNuevo> novedadNueva)

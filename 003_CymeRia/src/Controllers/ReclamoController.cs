@@ -20,6 +20,7 @@ namespace CymeRia.Controllers
         public Respuesta SetReclamo(List<Reclamo> reclamos)
         {
             Respuesta respuesta = new Respuesta();
+            respuesta.Error = true;
 
             List<ReclamoModel>
                 listaReclamoModel = new List<ReclamoModel>();

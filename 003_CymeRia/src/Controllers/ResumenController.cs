@@ -50,6 +50,7 @@ namespace CymeRia.Controllers
             return null;
         }
 
+        [Authorize]
         [Route("Api/Resumen")]
         [HttpPost]
         public List<ResumenGestion> Resumen(Resumen resumen)

@@ -7,17 +7,17 @@ namespace CymeRia.Models
     {
         [DisplayName("Usuario ")]
         [Required(ErrorMessage = "El Usuario es obligatorio")]
-        [Range(0, 15, ErrorMessage = "Ingrese un Usuario válido")]
+        [StringLength(15, ErrorMessage = "Ingrese un Usuario válido")]
         public string Usuario { get; set; }
 
         [DisplayName("Usuario ")]
         [Required(ErrorMessage = "El Usuario es obligatorio")]
-        [Range(0,32, ErrorMessage = "Ingrese un Usuario válido")]
+        [StringLength(32, ErrorMessage = "Ingrese un Usuario válido")]
         public string Password { get; set; }
 
         [DisplayName("Usuario ")]
         [Required(ErrorMessage = "El Usuario es obligatorio")]
-        [Range(0, 50, ErrorMessage = "Ingrese un Usuario válido")]
+        [StringLength(50, ErrorMessage = "Ingrese un Usuario válido")]
         public string IMEI { get; set; }
 
         [StringLength(1, ErrorMessage = "Ingrese un idFactura válido")]
