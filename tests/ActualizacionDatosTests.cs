@@ -21,7 +21,7 @@ namespace Tests
 
         private static async Task<JObject> Enviar(params object[] actualizaciones)
         {
-            return await Db.Post(Db.Client(), "Api/SetActualizacionCliente", actualizaciones);
+            return await Db.Post(Db.Client(Db.NuevoVendedor()), "Api/SetActualizacionCliente", actualizaciones);
         }
 
         private static string[] Materiales()

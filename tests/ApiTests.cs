@@ -13,7 +13,7 @@ namespace Tests
         {
             HttpResponseMessage response = await Db.Client().GetAsync("Api/SetPruebaGet");
             Assert.Equal(HttpStatusCode.Unauthorized, response.StatusCode);
-            foreach (string ruta in new[] { "SetClienteNuevo", "SetDevoucion", "Resumen", "SetNovedadNoGestion", "SetFlashCompetencia", "SetFlashPropio" })
+            foreach (string ruta in new[] { "SetActualizacionCliente", "SetClienteNuevo", "SetDevoucion", "Resumen", "SetNovedadNoGestion", "SetFlashCompetencia", "SetFlashPropio" })
                 Assert.Equal(HttpStatusCode.Unauthorized, (await Db.Client().PostAsync("Api/" + ruta, Db.Json(new object[0]))).StatusCode);
         }
 

@@ -19,6 +19,7 @@ namespace CymeRia.Controllers
         /// </summary>
         /// <param name="listActualizacionDatos"></param>
         /// <returns></returns>
+        [Authorize]
         [Route("Api/SetActualizacionCliente")]
         [HttpPost]
         public Respuesta ActualizacionDatos(List<ActualizacionDatos> listActualizacionDatos)
