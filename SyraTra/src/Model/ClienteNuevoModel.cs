@@ -78,8 +78,8 @@ namespace SyraTra.Model
         public DateTime FechaCreacion { get; set; }
 
         /// <summary>
-        /// Its error messages refer to Secuencia, so a validation error for this field shows that
-        /// name.
+        /// Its pattern and required messages refer to Secuencia, so those validation errors show
+        /// that name.
         /// </summary>
         [DisplayName("TipoCliente")]
         [StringLength(15, ErrorMessage = "El TipoCliente debe se menor a 15 caracteres.")]

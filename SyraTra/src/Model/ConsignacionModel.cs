@@ -16,7 +16,7 @@ namespace SyraTra.Model
         public string IdSucursal { get; set; }
         public decimal IdBanco { get; set; }
         /// <summary>
-        /// Nullable here, while ConsignacionPagoModel requires an account.
+        /// Nullable here, unlike ConsignacionPagoModel.idCuenta.
         /// </summary>
         public decimal? idCuenta { get; set; }
         public Nullable<System.DateTime> FechaConsignacion { get; set; }

@@ -63,7 +63,7 @@ namespace SyraTra.Model
         public string fechaFinMovil { get; set; }
 
         /// <summary>
-        /// Up to 50 characters, starting with digits, '-' or '.', for example "-74.08".
+        /// Up to 50 characters of digits, '-' and '.', for example "-74.08".
         /// </summary>
         [DisplayName("Latitud")]
         [Required(ErrorMessage = "La latitud es obligatorio")]
