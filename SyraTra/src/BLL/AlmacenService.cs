@@ -64,17 +64,13 @@ namespace SyraTra.BLL
         /// </summary>
         public AlmacenModel ObtenerListaAlmacenService(string IdAlmacen)
         {
-            // This default value is never returned, because every path that does not map a record
-            // ends in null.
-            var almacenModel = new AlmacenModel();
-
             try
             {
                 if (!string.IsNullOrEmpty(IdAlmacen))
                 {
-                    var almacenModelResult = almacen.SelectAlmacen(IdAlmacen);
+                    var almacenBD = almacen.SelectAlmacen(IdAlmacen);
 
-                    if (almacenModelResult != null)
+                    if (almacenBD != null)
                     {
                         // The record is mapped by matching property names. Record columns with no
                         // matching name on the model are dropped.
@@ -84,9 +80,7 @@ namespace SyraTra.BLL
 
                         IMapper mapperAct = configAct.CreateMapper();
 
-                        almacenModel = mapperAct.Map<MeldeVio.EDMX.tbl_vtn_Almacen, AlmacenModel>(almacenModelResult);
-
-                        return almacenModel;
+                        return mapperAct.Map<MeldeVio.EDMX.tbl_vtn_Almacen, AlmacenModel>(almacenBD);
                     }
                 }
             }

@@ -67,7 +67,6 @@ namespace SyraTra.BLL
         /// </summary>
         public CabeceraNotaCobroModel ObtenerListCabeceraNotaCobroService(int IdSoporteImpresion)
         {
-            CabeceraNotaCobroModel model = new CabeceraNotaCobroModel();
             try
             {
                 // Ids of zero or below skip the query entirely and fall through to return null.

@@ -69,10 +69,6 @@ namespace SyraTra.BLL
         /// <returns></returns>
         public CanalDistribucionModel ObtenerListaCanalDistribucionService(string IdCanalDistribucion)
         {
-            // This instance is never returned: success returns the mapped object and every other
-            // path returns null.
-            CanalDistribucionModel canalDistribucionModel = new CanalDistribucionModel();
-
             try
             {
                 // A null or empty id skips the database call entirely and falls through to return
@@ -95,9 +91,7 @@ namespace SyraTra.BLL
 
                         // AutoMapper copies members whose names match; a model property with no
                         // same-named column on the record is left at its default.
-                        var toModel = mapper.Map<MeldeVio.EDMX.tbl_vtn_CanalDistribucion, CanalDistribucionModel>(dt);
-
-                        return toModel;
+                        return mapper.Map<MeldeVio.EDMX.tbl_vtn_CanalDistribucion, CanalDistribucionModel>(dt);
                     }
                 }
 
@@ -132,11 +126,11 @@ namespace SyraTra.BLL
 
                     var mapper = config.CreateMapper();
 
-                    var toModel = mapper.Map<CanalDistribucionModel, MeldeVio.EDMX.tbl_vtn_CanalDistribucion>(canalDistribucionModel);
+                    var canalDistribucionBD = mapper.Map<CanalDistribucionModel, MeldeVio.EDMX.tbl_vtn_CanalDistribucion>(canalDistribucionModel);
 
                     // False is returned both when the insert reports failure and when the model is
                     // null; only thrown exceptions reach the log.
-                    if (canalDistribucion.InsertCanalDistribucion(toModel))
+                    if (canalDistribucion.InsertCanalDistribucion(canalDistribucionBD))
                     {
                         return true;
                     }
@@ -174,9 +168,9 @@ namespace SyraTra.BLL
 
                     var mapper = config.CreateMapper();
 
-                    var toModel = mapper.Map<CanalDistribucionModel, MeldeVio.EDMX.tbl_vtn_CanalDistribucion>(canalDistribucionModel);
+                    var canalDistribucionBD = mapper.Map<CanalDistribucionModel, MeldeVio.EDMX.tbl_vtn_CanalDistribucion>(canalDistribucionModel);
 
-                    if (canalDistribucion.DeleteCanalDistribucion(toModel))
+                    if (canalDistribucion.DeleteCanalDistribucion(canalDistribucionBD))
                     {
                         return true;
                     }
@@ -213,11 +207,11 @@ namespace SyraTra.BLL
 
                     var mapper = config.CreateMapper();
 
-                    var toModel = mapper.Map<CanalDistribucionModel, MeldeVio.EDMX.tbl_vtn_CanalDistribucion>(canalDistribucionModel);
+                    var canalDistribucionBD = mapper.Map<CanalDistribucionModel, MeldeVio.EDMX.tbl_vtn_CanalDistribucion>(canalDistribucionModel);
 
                     // The update receives a freshly mapped record, so every mapped column carries
                     // the model's value, including ones the screen left empty.
-                    if (canalDistribucion.UpdateCanalDistribucion(toModel))
+                    if (canalDistribucion.UpdateCanalDistribucion(canalDistribucionBD))
                     {
                         return true;
                     }

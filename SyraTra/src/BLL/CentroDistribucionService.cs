@@ -65,9 +65,6 @@ namespace SyraTra.BLL
         /// <returns></returns>
         public CentroDistribucionModel ObtenerListaCentroDistribucionService(string IdCentroDistribucion)
         {
-            // Unused: the method returns either the mapped object or null, never this instance.
-            CentroDistribucionModel centroDistribucionModel = new CentroDistribucionModel();
-
             try
             {
                 // A null or empty id returns null at once without querying or logging.
@@ -88,9 +85,7 @@ namespace SyraTra.BLL
 
                         // Only same-named members are copied; anything unmatched on the model
                         // keeps its default.
-                        var toModel = mapper.Map<MeldeVio.EDMX.tbl_vtn_CentroDistribucion, CentroDistribucionModel>(dt);
-
-                        return toModel;
+                        return mapper.Map<MeldeVio.EDMX.tbl_vtn_CentroDistribucion, CentroDistribucionModel>(dt);
                     }
                 }
 
@@ -123,10 +118,10 @@ namespace SyraTra.BLL
 
                     var mapper = config.CreateMapper();
 
-                    var toModel = mapper.Map<CentroDistribucionModel, MeldeVio.EDMX.tbl_vtn_CentroDistribucion>(centroDistribucionModel);
+                    var centroDistribucionBD = mapper.Map<CentroDistribucionModel, MeldeVio.EDMX.tbl_vtn_CentroDistribucion>(centroDistribucionModel);
 
                     // False covers a null model, a failed insert and a logged exception alike.
-                    if (centroDistribucion.InsertCentroDistribucion(toModel))
+                    if (centroDistribucion.InsertCentroDistribucion(centroDistribucionBD))
                     {
                         return true;
                     }
@@ -163,9 +158,9 @@ namespace SyraTra.BLL
 
                     // Delete works from a new record mapped from the model, so the key values in
                     // the model decide which row is targeted.
-                    var toModel = mapper.Map<CentroDistribucionModel, MeldeVio.EDMX.tbl_vtn_CentroDistribucion>(centroDistribucionModel);
+                    var centroDistribucionBD = mapper.Map<CentroDistribucionModel, MeldeVio.EDMX.tbl_vtn_CentroDistribucion>(centroDistribucionModel);
 
-                    if (centroDistribucion.DeleteCentroDistribucion(toModel))
+                    if (centroDistribucion.DeleteCentroDistribucion(centroDistribucionBD))
                     {
                         return true;
                     }
@@ -202,11 +197,11 @@ namespace SyraTra.BLL
 
                     var mapper = config.CreateMapper();
 
-                    var toModel = mapper.Map<CentroDistribucionModel, MeldeVio.EDMX.tbl_vtn_CentroDistribucion>(centroDistribucionModel);
+                    var centroDistribucionBD = mapper.Map<CentroDistribucionModel, MeldeVio.EDMX.tbl_vtn_CentroDistribucion>(centroDistribucionModel);
 
                     // Every mapped column is taken from the model, so empty model fields are sent
                     // as empty values in the update.
-                    if (centroDistribucion.UpdateCentroDistribucion(toModel))
+                    if (centroDistribucion.UpdateCentroDistribucion(centroDistribucionBD))
                     {
                         return true;
                     }

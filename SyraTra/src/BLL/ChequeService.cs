@@ -39,9 +39,9 @@ namespace SyraTra.BLL
 
                     var mapper = config.CreateMapper();
 
-                    var toModel = mapper.Map<ChequeModel, tbl_vtn_Cheque>(chequeModel);
+                    var cheque = mapper.Map<ChequeModel, tbl_vtn_Cheque>(chequeModel);
 
-                    if (_cheque.InsertCheque(toModel))
+                    if (_cheque.InsertCheque(cheque))
                     {
                         return true;
                     }

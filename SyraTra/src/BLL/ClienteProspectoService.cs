@@ -71,19 +71,17 @@ namespace SyraTra.BLL
         /// </summary>
         public ClienteProspectoModel ObtenerListaClienteProspectoService(string IdContactoProspecto)
         {
-            List<ClienteProspectoModel> listClienteProspectoModel = new List<ClienteProspectoModel>();
             try
             {
-                tbl_vtn_ClienteProspecto listClienteProspecto = clienteProspecto.SelectClienteProspecto(IdContactoProspecto);
-                if (listClienteProspecto != null)
+                tbl_vtn_ClienteProspecto clienteProspectoBD = clienteProspecto.SelectClienteProspecto(IdContactoProspecto);
+                if (clienteProspectoBD != null)
                 {
-                    ClienteProspectoModel clienteProspectoModel = new ClienteProspectoModel();
                     var config = new MapperConfiguration(cfg =>
                     {
                         cfg.CreateMap<tbl_vtn_ClienteProspecto, ClienteProspectoModel>();
                     });
                     var mapper = config.CreateMapper();
-                    return clienteProspectoModel = mapper.Map<tbl_vtn_ClienteProspecto, ClienteProspectoModel>(listClienteProspecto);
+                    return mapper.Map<tbl_vtn_ClienteProspecto, ClienteProspectoModel>(clienteProspectoBD);
                 }
             }
             catch (Exception ex)

@@ -148,7 +148,6 @@ namespace SyraTra.BLL
         /// </summary>
         public ClienteModel ObtenerListaClienteService(string IdCliente)
         {
-            ClienteModel clienteModel = new ClienteModel();
             try
             {
                 if (!string.IsNullOrEmpty(IdCliente))

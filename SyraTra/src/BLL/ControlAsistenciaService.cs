@@ -33,8 +33,7 @@ namespace SyraTra.BLL
                             cfg.CreateMap<ControlAsistenciaModel, tbl_vtn_ControlAsistencia>();
                         });
                         var mapper = config.CreateMapper();
-                        var ConsignacionBD = mapper.Map<ControlAsistenciaModel, tbl_vtn_ControlAsistencia>(controlAsistenciaModel);
-                        listControlAsistenciaBD.Add(ConsignacionBD);
+                        listControlAsistenciaBD.Add(mapper.Map<ControlAsistenciaModel, tbl_vtn_ControlAsistencia>(controlAsistenciaModel));
                     }
                     if (_controlAsistencia.InsertCrontolAsistencia(listControlAsistenciaBD))
                     {

@@ -36,8 +36,7 @@ namespace SyraTra.BLL
                             cfg.CreateMap<CupoModel, tbl_vtn_Cupos>();
                         });
                         var mapper = config.CreateMapper();
-                        var ConsignacionBD = mapper.Map<CupoModel, tbl_vtn_Cupos>(cupoModel);
-                        listCupoBD.Add(ConsignacionBD);
+                        listCupoBD.Add(mapper.Map<CupoModel, tbl_vtn_Cupos>(cupoModel));
                     }
                     if (_cupo.UpdateCupo(listCupoBD))
                     {

@@ -63,9 +63,6 @@ namespace SyraTra.BLL
         public GrupoClienteModel ObtenerListaGrupoClienteService(string IdGrupoCliente)
         {
            
-            // This empty model is never returned; every failing path ends in null.
-            GrupoClienteModel grupoClienteModel = new GrupoClienteModel();
-
             try
             {
 
@@ -82,9 +79,7 @@ namespace SyraTra.BLL
                         var mapper = config.CreateMapper();
                         // AutoMapper copies members with matching names, so a column renamed on
                         // one side only is left at its default.
-                        grupoClienteModel = mapper.Map<tbl_vtn_GrupoClientes, GrupoClienteModel>(itemGrupoClientes);
-
-                        return grupoClienteModel;
+                        return mapper.Map<tbl_vtn_GrupoClientes, GrupoClienteModel>(itemGrupoClientes);
                     }
                 }
            

@@ -60,8 +60,6 @@ namespace SyraTra.BLL
         public GrupoVendedorModel ObtenerListaGrupoVendedorService(string IdGrupoVendedor)
         {
            
-            GrupoVendedorModel grupoVendedorModel = new GrupoVendedorModel();
-
             try
             {
 
@@ -76,9 +74,7 @@ namespace SyraTra.BLL
                             cfg.CreateMap<tbl_vtn_GrupoVendedor, GrupoVendedorModel>();
                         });
                         var mapper = config.CreateMapper();
-                        grupoVendedorModel = mapper.Map<tbl_vtn_GrupoVendedor, GrupoVendedorModel>(itemGrupoVendedor);
-
-                        return grupoVendedorModel;
+                        return mapper.Map<tbl_vtn_GrupoVendedor, GrupoVendedorModel>(itemGrupoVendedor);
                     }
                 }
            

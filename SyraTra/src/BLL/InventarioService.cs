@@ -31,12 +31,12 @@ namespace SyraTra.BLL
                 // without querying.
                 if (!string.IsNullOrEmpty(idAlmacen) && !string.IsNullOrEmpty(idCentroDistribucion) )
                 {
-                    List<vw_vtn_Inventarios> listSpInventario = _inventario.SelectInventario(idAlmacen, idCentroDistribucion); 
-                    if (listSpInventario != null)
+                    List<vw_vtn_Inventarios> listInventario = _inventario.SelectInventario(idAlmacen, idCentroDistribucion); 
+                    if (listInventario != null)
                     {
                        
 
-                        foreach (vw_vtn_Inventarios spInventario in listSpInventario)
+                        foreach (vw_vtn_Inventarios inventario in listInventario)
                         {
                             // As in the competitor insert, the configuration is rebuilt for each
                             // row with the same outcome.
@@ -46,7 +46,7 @@ namespace SyraTra.BLL
                             });
                             var mapper = config.CreateMapper();
 
-                            listInventarioModel.Add(mapper.Map<vw_vtn_Inventarios, InventarioModel>(spInventario));
+                            listInventarioModel.Add(mapper.Map<vw_vtn_Inventarios, InventarioModel>(inventario));
 
                         }
                         // An empty view result gives an empty list; null is kept for bad input, a

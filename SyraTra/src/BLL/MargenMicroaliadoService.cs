@@ -4,8 +4,7 @@ using MeldeVio.EDMX;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using log = MeldeVio.BLL.Log;
-using margenMicroMM = MeldeVio.BLL;
+using Log = MeldeVio.BLL.Log;
 
 namespace SyraTra.BLL
 {
@@ -19,8 +18,8 @@ namespace SyraTra.BLL
     public class MargenMicroaliadoService
     {
         //CONSTRUCTOR DE LA CAPA CLASES.
-        private margenMicroMM.MargenMicroaliado mm = new margenMicroMM.MargenMicroaliado();
-        private margenMicroMM.CanalDistribucion canalDistribucion = new margenMicroMM.CanalDistribucion();
+        private MeldeVio.BLL.MargenMicroaliado margenMicroaliado = new MeldeVio.BLL.MargenMicroaliado();
+        private MeldeVio.BLL.CanalDistribucion canalDistribucion = new MeldeVio.BLL.CanalDistribucion();
         private CanalDistribucionService canalDistribucionService = new CanalDistribucionService();
         private ClienteService clienteService = new ClienteService();
         private GrupoClienteService grupoClienteService = new GrupoClienteService();
@@ -30,7 +29,7 @@ namespace SyraTra.BLL
         private PublicacionService publicacionService = new PublicacionService();
         private ResponsablePagoService responsablePagoService = new ResponsablePagoService();
         private TipoDiaService tipoDiaService = new TipoDiaService();
-        private log.RalroVex log = new log.RalroVex();
+        private Log.RalroVex log = new Log.RalroVex();
 
         //CLASE PARA OPTENER LA LISTA MARGEN MICROALIADO
         public List<MargenMicroaliadoModel> ObtenerListaMargenMicroaliadoService()
@@ -41,7 +40,7 @@ namespace SyraTra.BLL
             try
             {
                 MargenMicroaliadoModel margenMicroaliadoModel_;
-                foreach (tbl_vtn_MargenMicroaliado item in mm.SelectMargenMicroaliado())
+                foreach (tbl_vtn_MargenMicroaliado item in margenMicroaliado.SelectMargenMicroaliado())
                 {
                     margenMicroaliadoModel_ = new MargenMicroaliadoModel();
                     margenMicroaliadoModel_.Descuento = item.Descuento;
@@ -187,23 +186,23 @@ namespace SyraTra.BLL
         {
             // This default model is never returned. Every path ends in either the filled model or
             // null.
-            MargenMicroaliadoModel listaMargenMicroaliadoModel = new MargenMicroaliadoModel();
+            MargenMicroaliadoModel margenMicroaliadoModel = new MargenMicroaliadoModel();
             try
             {
                 // An Id of zero or less returns null without querying the data layer. The same
                 // null is returned when no margin has that Id.
                 if (Id > 0)
                 {
-                    tbl_vtn_MargenMicroaliado obj = mm.SelectMargenMicroaliado(Id);
+                    tbl_vtn_MargenMicroaliado obj = margenMicroaliado.SelectMargenMicroaliado(Id);
                     if (obj != null)
                     {
                         // AutoMapper copies the scalar properties whose names match in both types.
                         // The collection properties are then overwritten by hand below. The
                         // configuration is built again on every call.
-                        listaMargenMicroaliadoModel = new MapperConfiguration(cfg => cfg.CreateMap<tbl_vtn_MargenMicroaliado, MargenMicroaliadoModel>())
+                        margenMicroaliadoModel = new MapperConfiguration(cfg => cfg.CreateMap<tbl_vtn_MargenMicroaliado, MargenMicroaliadoModel>())
                                                         .CreateMapper()
                                                         .Map<tbl_vtn_MargenMicroaliado, MargenMicroaliadoModel>(obj);
-                        listaMargenMicroaliadoModel.CedulaMicroaliado = obj.ResponsablePago;
+                        margenMicroaliadoModel.CedulaMicroaliado = obj.ResponsablePago;
 
                         List<CanalDistribucionModel> canaldistribucion_ = new List<CanalDistribucionModel>();
                         // Channels are assigned only when the margin has at least one. With none,
@@ -218,7 +217,7 @@ namespace SyraTra.BLL
                                 canalDistribucionModel.CanalDistribucion = item.CanalDistribucion;
                                 canaldistribucion_.Add(canalDistribucionModel);
                             }
-                            listaMargenMicroaliadoModel.CanalDistribucion = canaldistribucion_;
+                            margenMicroaliadoModel.CanalDistribucion = canaldistribucion_;
                         }
 
                         // From here on, a non-null but empty entity collection gives an empty
@@ -233,7 +232,7 @@ namespace SyraTra.BLL
                                 productoModel.DeProducto = item.DeProducto;
                                 producto_.Add(productoModel);
                             }
-                            listaMargenMicroaliadoModel.Producto = producto_;
+                            margenMicroaliadoModel.Producto = producto_;
                         }
 
                         if (obj.tbl_vtn_OrganizacionVentas != null)
@@ -246,7 +245,7 @@ namespace SyraTra.BLL
                                 organizacionVentaModel.OrganizacionVentas = item.OrganizacionVentas;
                                 organizacionventa_.Add(organizacionVentaModel);
                             }
-                            listaMargenMicroaliadoModel.OrganizacionVentas = organizacionventa_;
+                            margenMicroaliadoModel.OrganizacionVentas = organizacionventa_;
                         }
 
                         if (obj.tbl_vtn_Cliente != null)
@@ -263,7 +262,7 @@ namespace SyraTra.BLL
                                 clienteModel.NombreDestinatarioMercancia = item.NombreDestinatarioMercancia;
                                 cliente_.Add(clienteModel);
                             }
-                            listaMargenMicroaliadoModel.Cliente = cliente_;
+                            margenMicroaliadoModel.Cliente = cliente_;
                         }
 
                         if (obj.tbl_vtn_GrupoClientes != null)
@@ -276,7 +275,7 @@ namespace SyraTra.BLL
                                 grupoclienteModel.GrupoClientes = item.GrupoClientes;
                                 grupocliente_.Add(grupoclienteModel);
                             }
-                            listaMargenMicroaliadoModel.GrupoClientes = grupocliente_;
+                            margenMicroaliadoModel.GrupoClientes = grupocliente_;
                         }
 
                         if (obj.tbl_vtn_OficinaVentas != null)
@@ -289,7 +288,7 @@ namespace SyraTra.BLL
                                 oficinaVentaModel.OficinaVentas = item.OficinaVentas;
                                 oficinaventa_.Add(oficinaVentaModel);
                             }
-                            listaMargenMicroaliadoModel.OficinaVentas = oficinaventa_;
+                            margenMicroaliadoModel.OficinaVentas = oficinaventa_;
                         }
 
                         if (obj.tbl_vtn_Publicacion != null)
@@ -302,7 +301,7 @@ namespace SyraTra.BLL
                                 publicacionModel.DePublicacion = item.DePublicacion;
                                 publicacion_.Add(publicacionModel);
                             }
-                            listaMargenMicroaliadoModel.Publicacion = publicacion_;
+                            margenMicroaliadoModel.Publicacion = publicacion_;
                         }
 
                         if (obj.tbl_vtn_ResponsablePago != null)
@@ -315,7 +314,7 @@ namespace SyraTra.BLL
                                 responsablePagoModel.NombreResponsablePago = item.NombreResponsablePago;
                                 responsablepago_.Add(responsablePagoModel);
                             }
-                            listaMargenMicroaliadoModel.ResponsablePagos = responsablepago_;
+                            margenMicroaliadoModel.ResponsablePagos = responsablepago_;
                         }
 
                         if (obj.tbl_vtn_TipoDia != null)
@@ -328,12 +327,12 @@ namespace SyraTra.BLL
                                 tipoDiaModel.DeTipoDia = item.DeTipoDia;
                                 tipodia_.Add(tipoDiaModel);
                             }
-                            listaMargenMicroaliadoModel.DiaSemana = tipodia_;
+                            margenMicroaliadoModel.DiaSemana = tipodia_;
                         }
 
                         // Returning inside the try means the null at the end is reached only on an
                         // invalid Id, a missing record or a logged exception.
-                        return listaMargenMicroaliadoModel;
+                        return margenMicroaliadoModel;
                     }
                 }
             }
@@ -355,7 +354,7 @@ namespace SyraTra.BLL
                 if (margenMicroaliadoModel != null)
                 {
                     // MapData does not set Id, so on insert the key is left to the data layer.
-                    if (mm.InsertMargenMicroaliado(MapData(margenMicroaliadoModel)))
+                    if (margenMicroaliado.InsertMargenMicroaliado(MapData(margenMicroaliadoModel)))
                     {
                         return true;
                     }
@@ -385,7 +384,7 @@ namespace SyraTra.BLL
 
                     // The entity handed to the data layer holds the linked collections rebuilt by
                     // MapData. Any linked item whose key was not found has already been dropped.
-                    if (mm.UpdateMargenMicroaliado(mod))
+                    if (margenMicroaliado.UpdateMargenMicroaliado(mod))
                     {
                         return true;
                     }

@@ -30,14 +30,12 @@ namespace SyraTra.BLL
                 {
                     foreach (var item in listaNovedadNoGestionEDMX)
                     {
-                        // This local shadows the service field of the same name inside the loop;
-                        // the field is not touched here.
-                        NovedadNoGestionModel NovedadNoGestion = new NovedadNoGestionModel();
+                        NovedadNoGestionModel novedadNoGestionModel = new NovedadNoGestionModel();
                         // A mapper configuration is built for each row, repeating the same setup
                         // once per record.
-                        NovedadNoGestion = new MapperConfiguration(cfg => cfg.CreateMap<tbl_vtn_NovedadNoGestion, NovedadNoGestionModel>()).CreateMapper().Map<tbl_vtn_NovedadNoGestion, NovedadNoGestionModel>(item);
+                        novedadNoGestionModel = new MapperConfiguration(cfg => cfg.CreateMap<tbl_vtn_NovedadNoGestion, NovedadNoGestionModel>()).CreateMapper().Map<tbl_vtn_NovedadNoGestion, NovedadNoGestionModel>(item);
 
-                        listaNovedadNoGestion.Add(NovedadNoGestion);
+                        listaNovedadNoGestion.Add(novedadNoGestionModel);
                     }
                     return listaNovedadNoGestion;
                 }
@@ -57,13 +55,10 @@ namespace SyraTra.BLL
         {
             try
             {
-                tbl_vtn_NovedadNoGestion listaNovedadNoGestionEDMX = NovedadNoGestion.SelectNovedadNoGestion(IdNovedadGestion);
-                if (listaNovedadNoGestionEDMX != null)
+                tbl_vtn_NovedadNoGestion novedadNoGestionEDMX = NovedadNoGestion.SelectNovedadNoGestion(IdNovedadGestion);
+                if (novedadNoGestionEDMX != null)
                 {
-                    NovedadNoGestionModel NovedadNoGestion = new NovedadNoGestionModel();
-                    NovedadNoGestion = new MapperConfiguration(cfg => cfg.CreateMap<tbl_vtn_NovedadNoGestion, NovedadNoGestionModel>()).CreateMapper().Map<tbl_vtn_NovedadNoGestion, NovedadNoGestionModel>(listaNovedadNoGestionEDMX);
-
-                    return NovedadNoGestion;
+                    return new MapperConfiguration(cfg => cfg.CreateMap<tbl_vtn_NovedadNoGestion, NovedadNoGestionModel>()).CreateMapper().Map<tbl_vtn_NovedadNoGestion, NovedadNoGestionModel>(novedadNoGestionEDMX);
                 }
             }
             catch (Exception e)

@@ -59,19 +59,17 @@ datosOficinaVentaModel.OficinaVentas = item.OficinaVentas;
          /// </summary>
          public OficinaVentaModel ObtenerListaOficinaVentaService(string IdOficinaVentas)
         {
-            OficinaVentaModel listaOficinaVentaModel = new OficinaVentaModel();
             try
             {
                 if (!string.IsNullOrEmpty(IdOficinaVentas))
                 {
-                    var obtenerLista = oficinaVenta.SelectOficinaVenta(IdOficinaVentas);
-                    if (obtenerLista != null)
+                    var oficinaVentaBD = oficinaVenta.SelectOficinaVenta(IdOficinaVentas);
+                    if (oficinaVentaBD != null)
                     {
                         // A new mapper configuration is built on every call; the map copies
                         // properties whose names match between the record and the model.
                         IMapper mapper = new MapperConfiguration(cfg => cfg.CreateMap<MeldeVio.EDMX.tbl_vtn_OficinaVentas, OficinaVentaModel>()).CreateMapper();
-                        var viewModel = mapper.Map<MeldeVio.EDMX.tbl_vtn_OficinaVentas, OficinaVentaModel>(obtenerLista);
-                        return viewModel;
+                        return mapper.Map<MeldeVio.EDMX.tbl_vtn_OficinaVentas, OficinaVentaModel>(oficinaVentaBD);
                     }
                 }
 
@@ -100,9 +98,9 @@ datosOficinaVentaModel.OficinaVentas = item.OficinaVentas;
                     // Properties of the model that have no matching name on the record are not
                     // carried into the insert.
                     IMapper mapper = new MapperConfiguration(cfg => cfg.CreateMap<OficinaVentaModel, MeldeVio.EDMX.tbl_vtn_OficinaVentas>()).CreateMapper();
-                    var viewModel = mapper.Map<OficinaVentaModel, MeldeVio.EDMX.tbl_vtn_OficinaVentas>(oficinaVentaModel);
+                    var oficinaVentaBD = mapper.Map<OficinaVentaModel, MeldeVio.EDMX.tbl_vtn_OficinaVentas>(oficinaVentaModel);
 
-                    if (oficinaVenta.InsertOficinaVenta(viewModel))
+                    if (oficinaVenta.InsertOficinaVenta(oficinaVentaBD))
                     {
 
                         return true;
@@ -131,9 +129,9 @@ datosOficinaVentaModel.OficinaVentas = item.OficinaVentas;
                 if (oficinaVentaModel != null)
                 {
                     IMapper mapper = new MapperConfiguration(cfg => cfg.CreateMap<OficinaVentaModel, MeldeVio.EDMX.tbl_vtn_OficinaVentas>()).CreateMapper();
-                    var viewModel = mapper.Map<OficinaVentaModel, MeldeVio.EDMX.tbl_vtn_OficinaVentas>(oficinaVentaModel);
+                    var oficinaVentaBD = mapper.Map<OficinaVentaModel, MeldeVio.EDMX.tbl_vtn_OficinaVentas>(oficinaVentaModel);
 
-                    if (oficinaVenta.DeleteOficinaVenta(viewModel))
+                    if (oficinaVenta.DeleteOficinaVenta(oficinaVentaBD))
                     {
 
                         return true;
@@ -164,9 +162,9 @@ datosOficinaVentaModel.OficinaVentas = item.OficinaVentas;
                 if (oficinaVentaModel != null)
                 {
                     IMapper mapper = new MapperConfiguration(cfg => cfg.CreateMap<OficinaVentaModel, MeldeVio.EDMX.tbl_vtn_OficinaVentas>()).CreateMapper();
-                    var viewModel = mapper.Map<OficinaVentaModel, MeldeVio.EDMX.tbl_vtn_OficinaVentas>(oficinaVentaModel);
+                    var oficinaVentaBD = mapper.Map<OficinaVentaModel, MeldeVio.EDMX.tbl_vtn_OficinaVentas>(oficinaVentaModel);
 
-                    if (oficinaVenta.UpdateOficinaVenta(viewModel))
+                    if (oficinaVenta.UpdateOficinaVenta(oficinaVentaBD))
                     {
                         return true;
                     }

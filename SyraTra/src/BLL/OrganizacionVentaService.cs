@@ -60,19 +60,17 @@ datosOrganizacionVentaModel.OrganizacionVentas = item.OrganizacionVentas;
          /// </summary>
          public OrganizacionVentaModel ObtenerListaOrganizacionVentaService(string IdOrganizacionVentas)
         {
-            OrganizacionVentaModel listaOrganizacionVentaModel = new OrganizacionVentaModel();
             try
             {
                 if (!string.IsNullOrEmpty(IdOrganizacionVentas))
                 {
-                    var obtenerLista = organizacionVenta.SelectOrganizacionVenta(IdOrganizacionVentas);
-                    if (obtenerLista != null)
+                    var organizacionVentaBD = organizacionVenta.SelectOrganizacionVenta(IdOrganizacionVentas);
+                    if (organizacionVentaBD != null)
                     {
                         // The mapper is rebuilt on each call and copies only properties whose
                         // names match between the record and the model.
                         IMapper mapper = new MapperConfiguration(cfg => cfg.CreateMap<MeldeVio.EDMX.tbl_vtn_OrganizacionVentas, OrganizacionVentaModel>()).CreateMapper();
-                        var viewModel = mapper.Map<MeldeVio.EDMX.tbl_vtn_OrganizacionVentas, OrganizacionVentaModel>(obtenerLista);
-                        return viewModel;
+                        return mapper.Map<MeldeVio.EDMX.tbl_vtn_OrganizacionVentas, OrganizacionVentaModel>(organizacionVentaBD);
                     }
                 }
 
@@ -101,9 +99,9 @@ datosOrganizacionVentaModel.OrganizacionVentas = item.OrganizacionVentas;
                     // Model properties with no same-named property on the record are dropped
                     // before the insert.
                     IMapper mapper = new MapperConfiguration(cfg => cfg.CreateMap<OrganizacionVentaModel, MeldeVio.EDMX.tbl_vtn_OrganizacionVentas>()).CreateMapper();
-                    var viewModel = mapper.Map<OrganizacionVentaModel, MeldeVio.EDMX.tbl_vtn_OrganizacionVentas>(organizacionVentaModel);
+                    var organizacionVentaBD = mapper.Map<OrganizacionVentaModel, MeldeVio.EDMX.tbl_vtn_OrganizacionVentas>(organizacionVentaModel);
 
-                    if (organizacionVenta.InsertOrganizacionVenta(viewModel))
+                    if (organizacionVenta.InsertOrganizacionVenta(organizacionVentaBD))
                     {
 
                         return true;
@@ -132,9 +130,9 @@ datosOrganizacionVentaModel.OrganizacionVentas = item.OrganizacionVentas;
                 if (organizacionVentaModel != null)
                 {
                     IMapper mapper = new MapperConfiguration(cfg => cfg.CreateMap<OrganizacionVentaModel, MeldeVio.EDMX.tbl_vtn_OrganizacionVentas>()).CreateMapper();
-                    var viewModel = mapper.Map<OrganizacionVentaModel, MeldeVio.EDMX.tbl_vtn_OrganizacionVentas>(organizacionVentaModel);
+                    var organizacionVentaBD = mapper.Map<OrganizacionVentaModel, MeldeVio.EDMX.tbl_vtn_OrganizacionVentas>(organizacionVentaModel);
 
-                    if (organizacionVenta.DeleteOrganizacionVenta(viewModel))
+                    if (organizacionVenta.DeleteOrganizacionVenta(organizacionVentaBD))
                     {
 
                         return true;
@@ -164,9 +162,9 @@ datosOrganizacionVentaModel.OrganizacionVentas = item.OrganizacionVentas;
                 if (organizacionVentaModel != null)
                 {
                     IMapper mapper = new MapperConfiguration(cfg => cfg.CreateMap<OrganizacionVentaModel, MeldeVio.EDMX.tbl_vtn_OrganizacionVentas>()).CreateMapper();
-                    var viewModel = mapper.Map<OrganizacionVentaModel, MeldeVio.EDMX.tbl_vtn_OrganizacionVentas>(organizacionVentaModel);
+                    var organizacionVentaBD = mapper.Map<OrganizacionVentaModel, MeldeVio.EDMX.tbl_vtn_OrganizacionVentas>(organizacionVentaModel);
 
-                    if (organizacionVenta.UpdateOrganizacionVenta(viewModel))
+                    if (organizacionVenta.UpdateOrganizacionVenta(organizacionVentaBD))
                     {
                         return true;
                     }

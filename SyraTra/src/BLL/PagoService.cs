@@ -40,8 +40,8 @@ namespace SyraTra.BLL
                         // record.
                         item.FechaEnvioServidor = DateTime.Now;
 
-                        var lista = mapperPago.Map<PagoModel, tbl_vtn_Pagos>(item);
-                        lista.EnviadoServidor = true;
+                        var pago = mapperPago.Map<PagoModel, tbl_vtn_Pagos>(item);
+                        pago.EnviadoServidor = true;
                         // Fresh lists per payment keep one payment's cheques and deposits from
                         // being saved with the next.
                         listCheque = new List<tbl_vtn_Cheque>();
@@ -52,19 +52,16 @@ namespace SyraTra.BLL
                         foreach (var itemCheque in item.ListaChequeModel)
                         {
                             IMapper mapperCheque = new MapperConfiguration(cfg => cfg.CreateMap<ChequeModel, tbl_vtn_Cheque>()).CreateMapper();
-                            var listac = mapperCheque.Map<ChequeModel, tbl_vtn_Cheque>(itemCheque);
-
-                            listCheque.Add(listac);
+                            listCheque.Add(mapperCheque.Map<ChequeModel, tbl_vtn_Cheque>(itemCheque));
                         }
                         foreach (var itemConsignacion in item.ListaConsignacionModel)
                         {
                             IMapper mapperConsignacion = new MapperConfiguration(cfg => cfg.CreateMap<ConsignacionPagoModel, tbl_vtn_ConsignacionPago>()).CreateMapper();
-                            var listaCP = mapperConsignacion.Map<ConsignacionPagoModel, tbl_vtn_ConsignacionPago>(itemConsignacion);
-                            listConsigancionPago.Add(listaCP);
+                            listConsigancionPago.Add(mapperConsignacion.Map<ConsignacionPagoModel, tbl_vtn_ConsignacionPago>(itemConsignacion));
                         }
 
 
-                        _pago.InsertPago(lista, listCheque, listConsigancionPago);
+                        _pago.InsertPago(pago, listCheque, listConsigancionPago);
                     }
 
 

@@ -25,15 +25,15 @@ namespace SyraTra.BLL
 
                     // The record is found by user name and old password, so a wrong old password
                     // gives null and the method returns false.
-                    var viewModel = _pasword.SelectClientePassword(usuarioMovilModel.Usuario, usuarioMovilModel.ClaveAntigua);
+                    var usuarioMovil = _pasword.SelectClientePassword(usuarioMovilModel.Usuario, usuarioMovilModel.ClaveAntigua);
 
-                    if (viewModel != null)
+                    if (usuarioMovil != null)
                     {
-                        viewModel.Clave = usuarioMovilModel.Clave;
+                        usuarioMovil.Clave = usuarioMovilModel.Clave;
                         // Clears the change-password flag, so the new password counts as the
                         // user's own choice.
-                        viewModel.CambioClave = false;
-                        if (_pasword.UpdatePasswordMovil(viewModel))
+                        usuarioMovil.CambioClave = false;
+                        if (_pasword.UpdatePasswordMovil(usuarioMovil))
                         {
                             return true;
                         }

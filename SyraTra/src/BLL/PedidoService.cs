@@ -17,7 +17,6 @@ namespace SyraTra.BLL
 
         public List<PedidoModel> ObtenerListaPedidoService()
         {
-            List<PedidoModel> listaPedidoModel = new List<PedidoModel>();
             try
             {
                 var obtenerLista = pedido.SelectPedido();
@@ -26,9 +25,7 @@ namespace SyraTra.BLL
                     // Maps the whole list in one call. An empty source gives an empty list, not
                     // null.
                     IMapper mapper = new MapperConfiguration(cfg => cfg.CreateMap<MeldeVio.EDMX.tbl_vtn_Pedido, PedidoModel>()).CreateMapper();
-                    var viewModel = mapper.Map<List<MeldeVio.EDMX.tbl_vtn_Pedido>, List<PedidoModel>>(obtenerLista);
-
-                    return viewModel;
+                    return mapper.Map<List<MeldeVio.EDMX.tbl_vtn_Pedido>, List<PedidoModel>>(obtenerLista);
                 }
             }
             catch (Exception ex)
@@ -47,19 +44,17 @@ namespace SyraTra.BLL
          /// </summary>
          public PedidoModel ObtenerListaPedidoService(long IdPedido)
         {
-            PedidoModel listaPedidoModel = new PedidoModel();
             try
             {
                 if (IdPedido >= 1)
                 {
-                    var obtenerLista = pedido.SelectPedido(IdPedido);
-                    if (obtenerLista != null)
+                    var pedidoBD = pedido.SelectPedido(IdPedido);
+                    if (pedidoBD != null)
                     {
                         // The mapper is rebuilt on every call and copies properties whose names
                         // match between the record and the model.
                         IMapper mapper = new MapperConfiguration(cfg => cfg.CreateMap<MeldeVio.EDMX.tbl_vtn_Pedido, PedidoModel>()).CreateMapper();
-                        var viewModel = mapper.Map<MeldeVio.EDMX.tbl_vtn_Pedido, PedidoModel>(obtenerLista);
-                        return viewModel;
+                        return mapper.Map<MeldeVio.EDMX.tbl_vtn_Pedido, PedidoModel>(pedidoBD);
                     }
                 }
 
@@ -86,9 +81,9 @@ namespace SyraTra.BLL
                 if (pedidoModel != null)
                 {
                     IMapper mapper = new MapperConfiguration(cfg => cfg.CreateMap<PedidoModel, MeldeVio.EDMX.tbl_vtn_Pedido>()).CreateMapper();
-                    var viewModel = mapper.Map<PedidoModel, MeldeVio.EDMX.tbl_vtn_Pedido>(pedidoModel);
+                    var pedidoBD = mapper.Map<PedidoModel, MeldeVio.EDMX.tbl_vtn_Pedido>(pedidoModel);
 
-                    if (pedido.InsertPedido(viewModel))
+                    if (pedido.InsertPedido(pedidoBD))
                     {
 
                         return true;
@@ -117,9 +112,9 @@ namespace SyraTra.BLL
                 if (pedidoModel != null)
                 {
                     IMapper mapper = new MapperConfiguration(cfg => cfg.CreateMap<PedidoModel, MeldeVio.EDMX.tbl_vtn_Pedido>()).CreateMapper();
-                    var viewModel = mapper.Map<PedidoModel, MeldeVio.EDMX.tbl_vtn_Pedido>(pedidoModel);
+                    var pedidoBD = mapper.Map<PedidoModel, MeldeVio.EDMX.tbl_vtn_Pedido>(pedidoModel);
 
-                    if (pedido.DeletePedido(viewModel))
+                    if (pedido.DeletePedido(pedidoBD))
                     {
 
                         return true;
@@ -150,9 +145,9 @@ namespace SyraTra.BLL
                 if (pedidoModel != null)
                 {
                     IMapper mapper = new MapperConfiguration(cfg => cfg.CreateMap<PedidoModel, MeldeVio.EDMX.tbl_vtn_Pedido>()).CreateMapper();
-                    var viewModel = mapper.Map<PedidoModel, MeldeVio.EDMX.tbl_vtn_Pedido>(pedidoModel);
+                    var pedidoBD = mapper.Map<PedidoModel, MeldeVio.EDMX.tbl_vtn_Pedido>(pedidoModel);
 
-                    if (pedido.UpdatePedido(viewModel))
+                    if (pedido.UpdatePedido(pedidoBD))
                     {
                         return true;
                     }

@@ -19,7 +19,7 @@ namespace SyraTra.BLL
 
         public List<ProductoFlashCompetenciaModel> ObtenerListaProductoFlashCompetenciaService()
         {
-            List<ProductoFlashCompetenciaModel> prductoFlashCompetenciaModel = new List<ProductoFlashCompetenciaModel>();
+            List<ProductoFlashCompetenciaModel> listaProductoFlashCompetenciaModel = new List<ProductoFlashCompetenciaModel>();
             try
             {
                 
@@ -53,11 +53,11 @@ namespace SyraTra.BLL
 
                         productoTempModel.ListOficinaVentas = listaOficinasVenta;
 
-                        prductoFlashCompetenciaModel.Add(productoTempModel);
+                        listaProductoFlashCompetenciaModel.Add(productoTempModel);
                     }
                     // Returns the list even when empty; null is returned only when the data layer
                     // gave null or an exception was logged.
-                    return prductoFlashCompetenciaModel;
+                    return listaProductoFlashCompetenciaModel;
                 }
             }
             catch (Exception ex)

@@ -22,7 +22,7 @@ namespace SyraTra.BLL
         /// </summary>
         public List<ProductoModel> ObtenerListaProductoService()
         {
-            List<ProductoModel> productoModel = new List<ProductoModel>();
+            List<ProductoModel> listaProductoModel = new List<ProductoModel>();
             try
             {
                 List<tbl_vtn_Producto> listaProducto = producto.SelectProducto();
@@ -35,11 +35,11 @@ namespace SyraTra.BLL
                         productoTempModel.DeProducto = item.DeProducto;
 
 
-                        productoModel.Add(productoTempModel);
+                        listaProductoModel.Add(productoTempModel);
                     }
                     // An empty table gives an empty list; null means the data layer returned null
                     // or an exception was logged.
-                    return productoModel;
+                    return listaProductoModel;
                 }
             }
             catch (Exception ex)
@@ -55,9 +55,6 @@ namespace SyraTra.BLL
         /// </summary>
         public ProductoModel ObtenerListaProductoService(string IdProducto)
         {
-            // This instance is never returned; every path that does not map a product ends in
-            // null.
-            ProductoModel productoModel = new ProductoModel();
             try
             {
                 if (!String.IsNullOrEmpty(IdProducto))

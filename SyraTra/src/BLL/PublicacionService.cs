@@ -23,7 +23,7 @@ namespace SyraTra.BLL
         /// </summary>
         public List<PublicacionModel> ObtenerListaPublicacionService()
         {
-            List<PublicacionModel> publicacionModel = new List<PublicacionModel>();
+            List<PublicacionModel> listaPublicacionModel = new List<PublicacionModel>();
             try
             {
                 List<tbl_vtn_Publicacion> listaPublicaciones = publicacion.SelectPublicacion();
@@ -36,11 +36,11 @@ namespace SyraTra.BLL
                         publicacionTempModel.DePublicacion = item.DePublicacion;
 
 
-                        publicacionModel.Add(publicacionTempModel);
+                        listaPublicacionModel.Add(publicacionTempModel);
                     }
                     // An empty list means no publications; null means the data layer returned null
                     // or an error was logged.
-                    return publicacionModel;
+                    return listaPublicacionModel;
                 }
             }
             catch (Exception ex)
@@ -56,8 +56,6 @@ namespace SyraTra.BLL
         /// </summary>
         public PublicacionModel ObtenerListaPublicacionService(string IdPublicacion)
         {
-            // This instance is never returned; failure paths return null.
-            PublicacionModel publicacionModel = new PublicacionModel();
             try
             {
                 if (!String.IsNullOrEmpty(IdPublicacion))

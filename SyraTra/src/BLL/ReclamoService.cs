@@ -34,8 +34,7 @@ namespace SyraTra.BLL
 
                     foreach (var item in reclamoModel)
                     {
-                        var dcloTempBD = mapper.Map<ReclamoModel, tbl_vtn_Reclamos>(item);
-                        collectionReclamoTemp.Add(dcloTempBD);
+                        collectionReclamoTemp.Add(mapper.Map<ReclamoModel, tbl_vtn_Reclamos>(item));
                     }
                      
                     if(_reclamo.UpdateReclamo(collectionReclamoTemp))

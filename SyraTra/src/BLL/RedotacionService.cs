@@ -21,9 +21,6 @@ namespace SyraTra.BLL
         /// </summary>
         public bool InsertarRedotacionService(List<RedotacionTemporalModel> redotacionTempModel)
         {
-            tbl_vtn_Redotacion REDOTACION = new tbl_vtn_Redotacion();
-            tbl_vtn_RedotacionVenta RDOTACION_VENTA = new tbl_vtn_RedotacionVenta();
-
             List<RedotacionDB> collectionRedotacionTemp = new List<RedotacionDB>();           
 
             try

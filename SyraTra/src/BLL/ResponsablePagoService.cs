@@ -54,7 +54,6 @@ namespace SyraTra.BLL
         /// </summary>
         public ResponsablePagoModel ObtenerListaResponsablePagoService(string IdResponsablePago)
         {
-            ResponsablePagoModel retorno = new ResponsablePagoModel();
             try
             {
                 if (!String.IsNullOrEmpty(IdResponsablePago))
@@ -67,9 +66,7 @@ namespace SyraTra.BLL
                         // list method.
                         var config = new MapperConfiguration(cfg => { cfg.CreateMap<tbl_vtn_ResponsablePago, ResponsablePagoModel>(); });
                         IMapper mapper = config.CreateMapper();
-                        var source = Datos;
-                        var dest = mapper.Map<tbl_vtn_ResponsablePago, ResponsablePagoModel>(source);
-                        return dest;
+                        return mapper.Map<tbl_vtn_ResponsablePago, ResponsablePagoModel>(Datos);
                     }
                 }
             }
@@ -97,8 +94,7 @@ namespace SyraTra.BLL
                         cfg.CreateMap<ResponsablePagoModel, tbl_vtn_ResponsablePago>();
                     });
                     IMapper mapper = config.CreateMapper();
-                    var source = responsablePagoModel;
-                    var dest = mapper.Map<ResponsablePagoModel, tbl_vtn_ResponsablePago>(source);
+                    var dest = mapper.Map<ResponsablePagoModel, tbl_vtn_ResponsablePago>(responsablePagoModel);
                     if (responsablePago.InsertResponsablePago(dest))
                         return true;
                 }
@@ -125,8 +121,7 @@ namespace SyraTra.BLL
                         cfg.CreateMap<ResponsablePagoModel, tbl_vtn_ResponsablePago>();
                     });
                     IMapper mapper = config.CreateMapper();
-                    var source = responsablePagoModel;
-                    var dest = mapper.Map<ResponsablePagoModel, tbl_vtn_ResponsablePago>(source);
+                    var dest = mapper.Map<ResponsablePagoModel, tbl_vtn_ResponsablePago>(responsablePagoModel);
                     if (responsablePago.DeleteResponsablePago(dest))
                         return true;
                 }
@@ -153,8 +148,7 @@ namespace SyraTra.BLL
                         cfg.CreateMap<ResponsablePagoModel, tbl_vtn_ResponsablePago>();
                     });
                     IMapper mapper = config.CreateMapper();
-                    var source = responsablePagoModel;
-                    var dest = mapper.Map<ResponsablePagoModel, tbl_vtn_ResponsablePago>(source);
+                    var dest = mapper.Map<ResponsablePagoModel, tbl_vtn_ResponsablePago>(responsablePagoModel);
                     if (responsablePago.UpdateResponsablePago(dest))
                         return true;
                 }

@@ -33,8 +33,7 @@ namespace SyraTra.BLL
                         // member names, so a renamed property on either side silently stays unset.
                         var config = new MapperConfiguration(cfg => { cfg.CreateMap<fnGetDevolucionResumenVtn5_Result, DevolucionResumen5>(); });
                         IMapper mapper = config.CreateMapper();
-                        var source = Datos;
-                        var dest = mapper.Map<fnGetDevolucionResumenVtn5_Result, DevolucionResumen5>(source);
+                        var dest = mapper.Map<fnGetDevolucionResumenVtn5_Result, DevolucionResumen5>(Datos);
                         if (dest != null)
                             return dest;
                     }

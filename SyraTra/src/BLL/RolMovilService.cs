@@ -51,7 +51,6 @@ namespace SyraTra.BLL
         /// </summary>
         public RolMovilModel ObtenerListaRolMovilService(int IdRolMovil)
         {
-            RolMovilModel retorno = new RolMovilModel();
             try
             {
                 if (IdRolMovil > 0)
@@ -61,9 +60,7 @@ namespace SyraTra.BLL
                     {
                         var config = new MapperConfiguration(cfg => { cfg.CreateMap<tbl_vtn_RolMovil, RolMovilModel>(); });
                         IMapper mapper = config.CreateMapper();
-                        var source = Datos;
-                        var dest = mapper.Map<tbl_vtn_RolMovil, RolMovilModel>(source);
-                        return dest;
+                        return mapper.Map<tbl_vtn_RolMovil, RolMovilModel>(Datos);
                     }
                 }
             }
@@ -91,8 +88,7 @@ namespace SyraTra.BLL
                         cfg.CreateMap<RolMovilModel, tbl_vtn_RolMovil>();
                     });
                     IMapper mapper = config.CreateMapper();
-                    var source = rolMovilModel;
-                    var dest = mapper.Map<RolMovilModel, tbl_vtn_RolMovil>(source);
+                    var dest = mapper.Map<RolMovilModel, tbl_vtn_RolMovil>(rolMovilModel);
                     if (rolMovil.InsertRolMovil(dest))
                         return true;
                 }
@@ -119,8 +115,7 @@ namespace SyraTra.BLL
                         cfg.CreateMap<RolMovilModel, tbl_vtn_RolMovil>();
                     });
                     IMapper mapper = config.CreateMapper();
-                    var source = rolMovilModel;
-                    var dest = mapper.Map<RolMovilModel, tbl_vtn_RolMovil>(source);
+                    var dest = mapper.Map<RolMovilModel, tbl_vtn_RolMovil>(rolMovilModel);
                     if (rolMovil.DeleteRolMovil(dest))
                         return true;
                 }
@@ -147,8 +142,7 @@ namespace SyraTra.BLL
                         cfg.CreateMap<RolMovilModel, tbl_vtn_RolMovil>();
                     });
                     IMapper mapper = config.CreateMapper();
-                    var source = rolMovilModel;
-                    var dest = mapper.Map<RolMovilModel, tbl_vtn_RolMovil>(source);
+                    var dest = mapper.Map<RolMovilModel, tbl_vtn_RolMovil>(rolMovilModel);
                     if (rolMovil.UpdateRolMovil(dest))
                         return true;
                 }

@@ -52,7 +52,6 @@ namespace SyraTra.BLL
         /// </summary>
         public RolModel ObtenerListaRolService(int IdRol)
         {
-            RolModel retorno = new RolModel();
             try
             {
                 if (IdRol > 0)
@@ -62,9 +61,7 @@ namespace SyraTra.BLL
                     {
                         var config = new MapperConfiguration(cfg => { cfg.CreateMap<tbl_vtn_Rol, RolModel>(); });
                         IMapper mapper = config.CreateMapper();
-                        var source = Datos;
-                        var dest = mapper.Map<tbl_vtn_Rol, RolModel>(source);
-                        return dest;
+                        return mapper.Map<tbl_vtn_Rol, RolModel>(Datos);
                     }
                 }
             }
@@ -92,8 +89,7 @@ namespace SyraTra.BLL
                         cfg.CreateMap<RolModel, tbl_vtn_Rol>();
                     });
                     IMapper mapper = config.CreateMapper();
-                    var source = rolModel;
-                    var dest = mapper.Map<RolModel, tbl_vtn_Rol>(source);
+                    var dest = mapper.Map<RolModel, tbl_vtn_Rol>(rolModel);
                     if (rol.InsertRol(dest))
                         return true;
                 }
@@ -120,8 +116,7 @@ namespace SyraTra.BLL
                         cfg.CreateMap<RolModel, tbl_vtn_Rol>();
                     });
                     IMapper mapper = config.CreateMapper();
-                    var source = rolModel;
-                    var dest = mapper.Map<RolModel, tbl_vtn_Rol>(source);
+                    var dest = mapper.Map<RolModel, tbl_vtn_Rol>(rolModel);
                     if (rol.DeleteRol(dest))
                         return true;
                 }
@@ -148,8 +143,7 @@ namespace SyraTra.BLL
                         cfg.CreateMap<RolModel, tbl_vtn_Rol>();
                     });
                     IMapper mapper = config.CreateMapper();
-                    var source = rolModel;
-                    var dest = mapper.Map<RolModel, tbl_vtn_Rol>(source);
+                    var dest = mapper.Map<RolModel, tbl_vtn_Rol>(rolModel);
                     if (rol.UpdateRol(dest))
                         return true;
                 }

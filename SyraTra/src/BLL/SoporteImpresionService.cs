@@ -55,14 +55,13 @@ namespace SyraTra.BLL
         /// </summary>
         public SoporteImpresionModel ObtenerListSoporteImpresionService(int IdSoporteImpresionModel)
         {
-            SoporteImpresionModel lstSoporteImpresionModel = new SoporteImpresionModel();
             try
             {                
                 if (IdSoporteImpresionModel > 0)
                 {
-                    var SoporteImpresion = soporteImpresion.SelectSoporteImpresion(IdSoporteImpresionModel);
-                    if(SoporteImpresion != null)
-                        return new MapperConfiguration(cfg => cfg.CreateMap<DB.EDMX.tbl_vtn_SoporteImpresion, SoporteImpresionModel>()).CreateMapper().Map<DB.EDMX.tbl_vtn_SoporteImpresion, SoporteImpresionModel>(SoporteImpresion);
+                    var soporteImpresionBD = soporteImpresion.SelectSoporteImpresion(IdSoporteImpresionModel);
+                    if(soporteImpresionBD != null)
+                        return new MapperConfiguration(cfg => cfg.CreateMap<DB.EDMX.tbl_vtn_SoporteImpresion, SoporteImpresionModel>()).CreateMapper().Map<DB.EDMX.tbl_vtn_SoporteImpresion, SoporteImpresionModel>(soporteImpresionBD);
                     
                 }
             }

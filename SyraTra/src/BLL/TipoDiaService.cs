@@ -56,7 +56,6 @@ namespace SyraTra.BLL
         /// </summary>
         public TipoDiaModel ObtenerListaTipoDiaService(int IdTipoDia)
         {
-            TipoDiaModel lsttipoDiaModel = new TipoDiaModel();
             try
             {
                 if (IdTipoDia >= 1)

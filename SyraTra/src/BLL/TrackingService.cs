@@ -24,7 +24,6 @@ namespace SyraTra.BLL
         public List<TrackingModel> ObtenerListaTrackingService(string IdUsuarioMovil, DateTime fecha)
         {
             List<TrackingModel> lstTrackingModel = new List<TrackingModel>();
-            TrackingModel lsttrackingModel = new TrackingModel();
             try
             {
                 // Built once per call and reused for every row, unlike the per-row configuration
@@ -39,10 +38,7 @@ namespace SyraTra.BLL
                     {
                         foreach (var data in listaTracking)
                         {
-                            // A fresh object is assigned each pass, so the list holds distinct
-                            // models even though the variable is declared outside the loop.
-                            lsttrackingModel = mapper.Map<DB.EDMX.tbl_vtn_Tracking, TrackingModel>(data);
-                            lstTrackingModel.Add(lsttrackingModel);
+                            lstTrackingModel.Add(mapper.Map<DB.EDMX.tbl_vtn_Tracking, TrackingModel>(data));
                         }
                         return lstTrackingModel;
                     }

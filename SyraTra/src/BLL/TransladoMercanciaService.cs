@@ -32,9 +32,7 @@ namespace SyraTra.BLL
                     {
                         var config = new MapperConfiguration(cfg => { cfg.CreateMap<TransladoMercanciaModel, TransladoBD>(); });
                         IMapper mapper = config.CreateMapper();
-                        var source = model;
-                        var dest = mapper.Map<TransladoMercanciaModel, TransladoBD>(source);
-                        Bd.Add(dest);
+                        Bd.Add(mapper.Map<TransladoMercanciaModel, TransladoBD>(model));
                     }
 
                     if (_translado.InsertTranslado(Bd))

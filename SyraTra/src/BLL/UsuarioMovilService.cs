@@ -29,7 +29,7 @@ namespace SyraTra.BLL
         public RespuestaUsuarioMovil ObtenerListaUsuarioMovilService(FiltroUsuarioMovilModel filtro)
         {
             RespuestaUsuarioMovil respuesta = new RespuestaUsuarioMovil();
-            List<UsuarioMovilModel> usuarioMovilModel = new List<UsuarioMovilModel>();
+            List<UsuarioMovilModel> listaUsuarioMovilModel = new List<UsuarioMovilModel>();
 
             try
             {
@@ -130,19 +130,19 @@ namespace SyraTra.BLL
                         {
                             foreach (tbl_vtn_ZonaVentas zonaVentaEntidad in usuario.tbl_vtn_ZonaVentas)
                             {
-                                ZonaVentaModel grupoVendedorModel = new ZonaVentaModel();
-                                grupoVendedorModel.IdZonaVenta = zonaVentaEntidad.IdZonaVenta;
-                                grupoVendedorModel.ZonaVenta = zonaVentaEntidad.ZonaVenta;
-                                lZonaVentaModel.Add(grupoVendedorModel);
+                                ZonaVentaModel zonaVentaModel = new ZonaVentaModel();
+                                zonaVentaModel.IdZonaVenta = zonaVentaEntidad.IdZonaVenta;
+                                zonaVentaModel.ZonaVenta = zonaVentaEntidad.ZonaVenta;
+                                lZonaVentaModel.Add(zonaVentaModel);
                             }
                         }
                         usuarioMov.ZonaVentas = lZonaVentaModel;
 
-                        usuarioMovilModel.Add(usuarioMov);
+                        listaUsuarioMovilModel.Add(usuarioMov);
 
                     }
 
-                    respuesta.UsuariosMovil = usuarioMovilModel;
+                    respuesta.UsuariosMovil = listaUsuarioMovilModel;
                     return respuesta;
                 }
 
@@ -252,10 +252,10 @@ namespace SyraTra.BLL
                             List<ZonaVentaModel> lZonaVentaModel = new List<ZonaVentaModel>();
                             foreach (tbl_vtn_ZonaVentas zonaVentaEntidad in usuarioEntidad.tbl_vtn_ZonaVentas)
                             {
-                                ZonaVentaModel grupoVendedorModel = new ZonaVentaModel();
-                                grupoVendedorModel.IdZonaVenta = zonaVentaEntidad.IdZonaVenta;
-                                grupoVendedorModel.ZonaVenta = zonaVentaEntidad.ZonaVenta;
-                                lZonaVentaModel.Add(grupoVendedorModel);
+                                ZonaVentaModel zonaVentaModel = new ZonaVentaModel();
+                                zonaVentaModel.IdZonaVenta = zonaVentaEntidad.IdZonaVenta;
+                                zonaVentaModel.ZonaVenta = zonaVentaEntidad.ZonaVenta;
+                                lZonaVentaModel.Add(zonaVentaModel);
                             }
                             usuario.ZonaVentas = lZonaVentaModel;
                         }
@@ -415,8 +415,8 @@ namespace SyraTra.BLL
                     tbl_vtn_UsuarioMovil usuario = new tbl_vtn_UsuarioMovil();
                     usuario = MapData(usuarioMovilModel);
                     
-                    string c = usuarioMovil.SelectUsuarioMovil(usuarioMovilModel.CedulaUsuario).Clave;
-                    if (usuario.Clave != c)
+                    string claveGuardada = usuarioMovil.SelectUsuarioMovil(usuarioMovilModel.CedulaUsuario).Clave;
+                    if (usuario.Clave != claveGuardada)
                     {
                         using (MD5 md5Hash = MD5.Create())
                         {
@@ -490,8 +490,6 @@ namespace SyraTra.BLL
 
         public bool UpdateUsuarioEstadoService(UsuarioMovilModel usuarioMovilModel)
         {
-            tbl_vtn_UsuarioMovil usuarioMov = new tbl_vtn_UsuarioMovil();
-
 
             MeldeVio.Model.EstadousuarioMovilDB EstadoUsuarioMovil = new MeldeVio.Model.EstadousuarioMovilDB();
             try
@@ -652,7 +650,7 @@ namespace SyraTra.BLL
 
         public List<UsuarioMovilModel> ObtenerListaUsuarioMovilService()
         {
-            List<UsuarioMovilModel> usuarioMovilModel = new List<UsuarioMovilModel>();
+            List<UsuarioMovilModel> listaUsuarioMovilModel = new List<UsuarioMovilModel>();
 
             try
             {
@@ -731,18 +729,18 @@ namespace SyraTra.BLL
                         {
                             foreach (tbl_vtn_ZonaVentas zonaVentaEntidad in usuario.tbl_vtn_ZonaVentas)
                             {
-                                ZonaVentaModel grupoVendedorModel = new ZonaVentaModel();
-                                grupoVendedorModel.IdZonaVenta = zonaVentaEntidad.IdZonaVenta;
-                                grupoVendedorModel.ZonaVenta = zonaVentaEntidad.ZonaVenta;
-                                lZonaVentaModel.Add(grupoVendedorModel);
+                                ZonaVentaModel zonaVentaModel = new ZonaVentaModel();
+                                zonaVentaModel.IdZonaVenta = zonaVentaEntidad.IdZonaVenta;
+                                zonaVentaModel.ZonaVenta = zonaVentaEntidad.ZonaVenta;
+                                lZonaVentaModel.Add(zonaVentaModel);
                             }
                         }
                         usuarioMov.ZonaVentas = lZonaVentaModel;
 
-                        usuarioMovilModel.Add(usuarioMov);
+                        listaUsuarioMovilModel.Add(usuarioMov);
                     }
 
-                    return usuarioMovilModel;
+                    return listaUsuarioMovilModel;
                 }
 
             }

@@ -210,11 +210,11 @@ namespace SyraTra.BLL
                             gruposList = new List<tbl_vtn_GrupoVendedor>(item.tbl_vtn_GrupoVendedor);
                             if (gruposList != null)
                             {
-                                foreach (tbl_vtn_GrupoVendedor oficina in gruposList)
+                                foreach (tbl_vtn_GrupoVendedor grupo in gruposList)
                                 {
                                     GrupoVendedorModel grupoModel = new GrupoVendedorModel();
-                                    grupoModel.IdGrupoVendedor = oficina.IdGrupoVendedor;
-                                    grupoModel.GrupoVendedor = oficina.GrupoVendedor;
+                                    grupoModel.IdGrupoVendedor = grupo.IdGrupoVendedor;
+                                    grupoModel.GrupoVendedor = grupo.GrupoVendedor;
                                     gruposModelList.Add(grupoModel);
                                 }
                             }
@@ -397,24 +397,24 @@ namespace SyraTra.BLL
         /// <summary>
         /// Metodo para mapear modelo de usuario a la entidad
         /// </summary>
-        /// <param name="usuarioWeb">usuario modelo</param>
+        /// <param name="usuarioWebModel">usuario modelo</param>
         /// <returns>Usuario entidad</returns>
-        private tbl_vtn_UsuarioWeb MapData(UsuarioWebModel usuarioWeb)
+        private tbl_vtn_UsuarioWeb MapData(UsuarioWebModel usuarioWebModel)
         {
-            tbl_vtn_UsuarioWeb UsuarioWeb = new tbl_vtn_UsuarioWeb();
+            tbl_vtn_UsuarioWeb usuarioWebBD = new tbl_vtn_UsuarioWeb();
             var config = new MapperConfiguration(cfg =>
             {
                 cfg.CreateMap<UsuarioWebModel, tbl_vtn_UsuarioWeb>();
             });
 
             IMapper iMapper = config.CreateMapper();
-            UsuarioWeb = iMapper.Map<UsuarioWebModel, tbl_vtn_UsuarioWeb>(usuarioWeb);
+            usuarioWebBD = iMapper.Map<UsuarioWebModel, tbl_vtn_UsuarioWeb>(usuarioWebModel);
 
             ICollection<tbl_vtn_OficinaVentas> listofi = new List<tbl_vtn_OficinaVentas>();
             // OficinaVentasString must not be null, or the foreach throws. The same holds for the
             // grouping, zone and organization lists below. The exception reaches the caller's
             // catch and the save returns false.
-            foreach (string ofi in usuarioWeb.OficinaVentasString)
+            foreach (string ofi in usuarioWebModel.OficinaVentasString)
             {
                 tbl_vtn_OficinaVentas tblofi = new tbl_vtn_OficinaVentas();
                 OficinaVentaModel oficina = oficinaVentaService.ObtenerListaOficinaVentaService(ofi);
@@ -430,10 +430,10 @@ namespace SyraTra.BLL
                     listofi.Add(tblofi);
                 }
             }
-            UsuarioWeb.tbl_vtn_OficinaVentas = listofi;
+            usuarioWebBD.tbl_vtn_OficinaVentas = listofi;
 
             List<tbl_vtn_GrupoVendedor> listgru = new List<tbl_vtn_GrupoVendedor>();
-            foreach (string gru in usuarioWeb.GrupoVendedorString)
+            foreach (string gru in usuarioWebModel.GrupoVendedorString)
             {
                 tbl_vtn_GrupoVendedor tblgru = new tbl_vtn_GrupoVendedor();
                 GrupoVendedorModel grupo = grupoVendedorService.ObtenerListaGrupoVendedorService(gru);
@@ -449,52 +449,52 @@ namespace SyraTra.BLL
                     listgru.Add(tblgru);
                 }
             }
-            UsuarioWeb.tbl_vtn_GrupoVendedor = listgru;
+            usuarioWebBD.tbl_vtn_GrupoVendedor = listgru;
 
             List<tbl_vtn_ZonaVentas> listzon = new List<tbl_vtn_ZonaVentas>();
-            foreach (string zon in usuarioWeb.ZonaVentasString)
+            foreach (string zon in usuarioWebModel.ZonaVentasString)
             {
                 tbl_vtn_ZonaVentas tblzon = new tbl_vtn_ZonaVentas();
                 ZonaVentaModel zona = zonaVentaService.ObtenerListZonaVentaService(zon);
                 if (zona != null)
                 {
-                    var configofi = new MapperConfiguration(cfg =>
+                    var configzon = new MapperConfiguration(cfg =>
                     {
                         cfg.CreateMap<ZonaVentaModel, tbl_vtn_ZonaVentas>();
                     });
 
-                    IMapper iMapperofi = configofi.CreateMapper();
-                    tblzon = iMapperofi.Map<ZonaVentaModel, tbl_vtn_ZonaVentas>(zona);
+                    IMapper iMapperzon = configzon.CreateMapper();
+                    tblzon = iMapperzon.Map<ZonaVentaModel, tbl_vtn_ZonaVentas>(zona);
                     listzon.Add(tblzon);
                 }
             }
-            UsuarioWeb.tbl_vtn_ZonaVentas = listzon;
+            usuarioWebBD.tbl_vtn_ZonaVentas = listzon;
 
             List<tbl_vtn_OrganizacionVentas> listorg = new List<tbl_vtn_OrganizacionVentas>();
-            foreach (string org in usuarioWeb.OrganizacionVentasString)
+            foreach (string org in usuarioWebModel.OrganizacionVentasString)
             {
                 tbl_vtn_OrganizacionVentas tblorg = new tbl_vtn_OrganizacionVentas();
                 OrganizacionVentaModel organizacion = organizacionVentaService.ObtenerListaOrganizacionVentaService(org);
                 if (organizacion != null)
                 {
-                    var configofi = new MapperConfiguration(cfg =>
+                    var configorg = new MapperConfiguration(cfg =>
                     {
                         cfg.CreateMap<OrganizacionVentaModel, tbl_vtn_OrganizacionVentas>();
                     });
 
-                    IMapper iMapperofi = configofi.CreateMapper();
-                    tblorg = iMapperofi.Map<OrganizacionVentaModel, tbl_vtn_OrganizacionVentas>(organizacion);
+                    IMapper iMapperorg = configorg.CreateMapper();
+                    tblorg = iMapperorg.Map<OrganizacionVentaModel, tbl_vtn_OrganizacionVentas>(organizacion);
                     listorg.Add(tblorg);
                 }
             }
-            UsuarioWeb.tbl_vtn_OrganizacionVentas = listorg;
+            usuarioWebBD.tbl_vtn_OrganizacionVentas = listorg;
 
             // Fecha is stamped here, and the insert path stamps it again right after, so an insert
             // always carries the current time. An update also overwrites Fecha, which moves that
             // user to the top of the newest-first list.
-            UsuarioWeb.Fecha = DateTime.Now;
+            usuarioWebBD.Fecha = DateTime.Now;
 
-            return UsuarioWeb;
+            return usuarioWebBD;
         }
 
 

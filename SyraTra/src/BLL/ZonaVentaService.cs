@@ -57,14 +57,13 @@ namespace SyraTra.BLL
         /// </summary>
         public ZonaVentaModel ObtenerListZonaVentaService(string IdZonaVenta)
         {
-            ZonaVentaModel objetoLimpio = new ZonaVentaModel();
             try
             {
                 if (!string.IsNullOrEmpty(IdZonaVenta))
                 {
-                    var objetoProgramacion = zonaVenta.SelectZonaVenta(IdZonaVenta);
+                    var zonaVentaBD = zonaVenta.SelectZonaVenta(IdZonaVenta);
 
-                    if (objetoProgramacion != null)
+                    if (zonaVentaBD != null)
                     {
                         // The mapping configuration is rebuilt on every call; properties are
                         // matched by name, so a model property with no matching column stays at
@@ -76,7 +75,7 @@ namespace SyraTra.BLL
 
                         IMapper mapper = config.CreateMapper();
 
-                        return mapper.Map<MeldeVio.EDMX.tbl_vtn_ZonaVentas, ZonaVentaModel>(objetoProgramacion);
+                        return mapper.Map<MeldeVio.EDMX.tbl_vtn_ZonaVentas, ZonaVentaModel>(zonaVentaBD);
                     }
                 }
             }
