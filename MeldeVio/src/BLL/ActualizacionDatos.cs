@@ -51,8 +51,7 @@ namespace MeldeVio.BLL
                             acd.ErrorSubidaDescripcion = String.Empty;
 
                             acd.ExhibicionGaltatro = actualizacion.ExhibicionGaltatro;
-                            // Convert.ToDateTime turns a null into DateTime.MinValue and throws on
-                            // text it cannot parse.
+                            // Convert.ToDateTime turns a null into DateTime.MinValue.
                             acd.FechaEnvioServidor = Convert.ToDateTime(actualizacion.FechaEnvioServidor);
                             acd.FechaFinMovil = Convert.ToDateTime(actualizacion.FechaFinMovil);
                             acd.FechaInicioMovil = Convert.ToDateTime(actualizacion.FechaInicioMovil);
@@ -78,24 +77,21 @@ namespace MeldeVio.BLL
                             // context so that only tracked entities are linked. An id that Find
                             // cannot resolve yields null.
                             acd.tbl_vtn_MaterialPopGaltatro.Clear();
-                            foreach (tbl_vtn_MaterialPopGaltatro dc in actualizacion.tbl_vtn_MaterialPopGaltatro)
+                            foreach (tbl_vtn_MaterialPopGaltatro material in actualizacion.tbl_vtn_MaterialPopGaltatro)
                             {
-                                tbl_vtn_MaterialPopGaltatro rrr = ctx.tbl_vtn_MaterialPopGaltatro.Find(new object[] { dc.IdMaterialPopGaltatro });
-                                acd.tbl_vtn_MaterialPopGaltatro.Add(rrr);
+                                acd.tbl_vtn_MaterialPopGaltatro.Add(ctx.tbl_vtn_MaterialPopGaltatro.Find(material.IdMaterialPopGaltatro));
                             }
 
                             acd.tbl_vtn_MaterialPopCompetencia.Clear();
-                            foreach (tbl_vtn_MaterialPopCompetencia rta in actualizacion.tbl_vtn_MaterialPopCompetencia)
+                            foreach (tbl_vtn_MaterialPopCompetencia material in actualizacion.tbl_vtn_MaterialPopCompetencia)
                             {
-                                tbl_vtn_MaterialPopCompetencia ruta = ctx.tbl_vtn_MaterialPopCompetencia.Find(new object[] { rta.IdMaterialPopCompetencia });
-                                acd.tbl_vtn_MaterialPopCompetencia.Add(ruta);
+                                acd.tbl_vtn_MaterialPopCompetencia.Add(ctx.tbl_vtn_MaterialPopCompetencia.Find(material.IdMaterialPopCompetencia));
                             }
 
                             acd.tbl_vtn_Publicacion.Clear();
-                            foreach (tbl_vtn_Publicacion sectorInf in actualizacion.tbl_vtn_Publicacion)
+                            foreach (tbl_vtn_Publicacion publicacion in actualizacion.tbl_vtn_Publicacion)
                             {
-                                tbl_vtn_Publicacion nnndddd = ctx.tbl_vtn_Publicacion.Find(new object[] { sectorInf.IdPublicacion });
-                                acd.tbl_vtn_Publicacion.Add(nnndddd);
+                                acd.tbl_vtn_Publicacion.Add(ctx.tbl_vtn_Publicacion.Find(publicacion.IdPublicacion));
                             }
 
                             // acd is already tracked from the query above. Forcing Modified marks

@@ -72,10 +72,10 @@ namespace MeldeVio.BLL
                 using (ist_ralnenoEntities ctx = new ist_ralnenoEntities())
                 {
                     // This returns the first match, or null after logging when the id has no row.
-                    tbl_vtn_Almacen canalAlmacen = ctx.tbl_vtn_Almacen.Where(cd => cd.IdAlmacen == idAlmacen).FirstOrDefault();
+                    tbl_vtn_Almacen almacen = ctx.tbl_vtn_Almacen.Where(cd => cd.IdAlmacen == idAlmacen).FirstOrDefault();
 
-                    if (canalAlmacen != null)
-                        return canalAlmacen;
+                    if (almacen != null)
+                        return almacen;
                     else
                         log.InsertRalroVex("No se encuentran registro en la tabla Almacen para el id: " + idAlmacen);
 
@@ -89,13 +89,13 @@ namespace MeldeVio.BLL
             return null;
         }
 
-        public bool InsertAlmacen(tbl_vtn_Almacen canalAlmacen)
+        public bool InsertAlmacen(tbl_vtn_Almacen almacen)
         {
             try
             {
                 using (ist_ralnenoEntities ctx = new ist_ralnenoEntities())
                 {
-                    ctx.tbl_vtn_Almacen.Add(canalAlmacen);
+                    ctx.tbl_vtn_Almacen.Add(almacen);
                     ctx.SaveChanges();
                     return true;
                 }

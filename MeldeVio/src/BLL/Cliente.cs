@@ -76,8 +76,8 @@ namespace MeldeVio.BLL
         public tbl_vtn_Cliente SelectCliente(string idCliente)
         {
             // Parsed through decimal so text such as "15.0" is accepted; "15.7" rounds to 16
-            // before the lookup. This sits outside the try, so null or non-numeric text throws to
-            // the caller instead of being logged.
+            // before the lookup. This sits outside the try: non-numeric text throws to the caller
+            // instead of being logged, while a null idCliente becomes 0 and finds no client.
             long id = Convert.ToInt64(Convert.ToDecimal(idCliente));
             try
             {

@@ -35,7 +35,7 @@ namespace MeldeVio.BLL
         {
             // Contains becomes an SQL IN clause; a null IdSoporte throws and is logged, and an
             // empty list returns no rows.
-            try { using (ist_ralnenoEntities db = new ist_ralnenoEntities()) { List<tbl_vtn_DetalleNotaCobro> detalleNota = db.tbl_vtn_DetalleNotaCobro.Where(UM => IdSoporte.Contains(UM.IdSoporteImpresion)).ToList(); if (detalleNota != null) { return detalleNota; } else { log.InsertRalroVex("No se encuentran registro en la tabla DetalleNotaCobro"); } } }
+            try { using (ist_ralnenoEntities db = new ist_ralnenoEntities()) { List<tbl_vtn_DetalleNotaCobro> detalleNota = db.tbl_vtn_DetalleNotaCobro.Where(dnc => IdSoporte.Contains(dnc.IdSoporteImpresion)).ToList(); if (detalleNota != null) { return detalleNota; } else { log.InsertRalroVex("No se encuentran registro en la tabla DetalleNotaCobro"); } } }
             catch (Exception ex) { log.InsertRalroVex("Proyecto: MeldeVio - Clase: DetalleNotaCobro - Método: SelectDetalleNotaCobro - Error: " + ex.Message + " INNER: " + (ex.InnerException != null ? ex.InnerException.ToString() : "No hay inner")); }
             return null; }
 
@@ -52,7 +52,7 @@ namespace MeldeVio.BLL
                 {
                     // Matches IdPedido against the list through an SQL IN clause, which never
                     // matches null values, so a null entry in the list selects no rows.
-                    List<tbl_vtn_DetalleNotaCobro> detalleNota = db.tbl_vtn_DetalleNotaCobro.Where(UM => IdPedido.Contains(UM.IdPedido)).ToList();
+                    List<tbl_vtn_DetalleNotaCobro> detalleNota = db.tbl_vtn_DetalleNotaCobro.Where(dnc => IdPedido.Contains(dnc.IdPedido)).ToList();
                     if (detalleNota != null)
                     {
                         return detalleNota;

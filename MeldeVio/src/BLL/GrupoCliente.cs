@@ -23,10 +23,10 @@ namespace MeldeVio.BLL
             {
                 using (var db = new EDMX.ist_ralnenoEntities())
                 {
-                    List<EDMX.tbl_vtn_GrupoClientes> gv = db.tbl_vtn_GrupoClientes.Select(gc => gc).ToList<EDMX.tbl_vtn_GrupoClientes>();
-                    if (gv != null)
+                    List<EDMX.tbl_vtn_GrupoClientes> grupos = db.tbl_vtn_GrupoClientes.Select(gc => gc).ToList();
+                    if (grupos != null)
                     {
-                        return gv;
+                        return grupos;
                     }
                     log.InsertRalroVex("No se encuentran registro en la tabla Grupo Clientes");
                 }
@@ -53,7 +53,7 @@ namespace MeldeVio.BLL
             {
                 using (var db = new EDMX.ist_ralnenoEntities())
                 {
-                    EDMX.tbl_vtn_GrupoClientes gc = db.tbl_vtn_GrupoClientes.Where(rp => rp.IdGrupoClientes == idGrupoClientes).FirstOrDefault<EDMX.tbl_vtn_GrupoClientes>();
+                    EDMX.tbl_vtn_GrupoClientes gc = db.tbl_vtn_GrupoClientes.Where(rp => rp.IdGrupoClientes == idGrupoClientes).FirstOrDefault();
                     if (gc != null)
                     {
                         return gc;

@@ -23,7 +23,7 @@ namespace MeldeVio.BLL
             {
                 using (var db = new EDMX.ist_ralnenoEntities())
                 {
-                    List<EDMX.tbl_vtn_GrupoVendedor> gv = db.tbl_vtn_GrupoVendedor.Select(g => g).ToList<EDMX.tbl_vtn_GrupoVendedor>();
+                    List<EDMX.tbl_vtn_GrupoVendedor> gv = db.tbl_vtn_GrupoVendedor.Select(g => g).ToList();
                     if (gv != null)
                     {
                         return gv;
@@ -53,7 +53,7 @@ namespace MeldeVio.BLL
             {
                 using (var db = new EDMX.ist_ralnenoEntities())
                 {
-                    EDMX.tbl_vtn_GrupoVendedor gv = db.tbl_vtn_GrupoVendedor.Where(mm => mm.IdGrupoVendedor == IdGrupoVendedor).FirstOrDefault<EDMX.tbl_vtn_GrupoVendedor>();
+                    EDMX.tbl_vtn_GrupoVendedor gv = db.tbl_vtn_GrupoVendedor.Where(mm => mm.IdGrupoVendedor == IdGrupoVendedor).FirstOrDefault();
                     if (gv != null)
                     {
                         return gv;

@@ -52,7 +52,7 @@ namespace MeldeVio.BLL
 
         public bool InsertMargenMicroaliado(tbl_vtn_MargenMicroaliado margenMicroaliado)
         {
-            bool count = false;
+            bool duplicado = false;
             try
             {
                 using (var context = new ist_ralnenoEntities())
@@ -75,85 +75,85 @@ namespace MeldeVio.BLL
                             // so a stored superset still reads as a match.
                             if (margen.tbl_vtn_OrganizacionVentas != null)
                             {
-                                var organizacionesId = margenMicroaliado.tbl_vtn_OrganizacionVentas
+                                var ids = margenMicroaliado.tbl_vtn_OrganizacionVentas
                                     .Select(ov => ov.IdOrganizacionVentas).ToList();
                                 var entidad = margen.tbl_vtn_OrganizacionVentas
-                                    .Where(ov => organizacionesId.Contains(ov.IdOrganizacionVentas)).ToList();
+                                    .Where(ov => ids.Contains(ov.IdOrganizacionVentas)).ToList();
                                 if (entidad != null)
                                 {
                                     // The chain starts from true here, so the organization
                                     // comparison seeds the result and each later category can only
                                     // keep it true or turn it false.
-                                    count = ComparaLongitud(organizacionesId.Count(), entidad.Count(), true);
+                                    duplicado = ComparaLongitud(ids.Count(), entidad.Count(), true);
                                 }
                             }
                             if (margen.tbl_vtn_CanalDistribucion != null)
                             {
-                                var organizacionesId = margenMicroaliado.tbl_vtn_CanalDistribucion
+                                var ids = margenMicroaliado.tbl_vtn_CanalDistribucion
                                     .Select(ov => ov.IdCanalDistribucion).ToList();
                                 var entidad = margen.tbl_vtn_CanalDistribucion
-                                    .Where(ov => organizacionesId.Contains(ov.IdCanalDistribucion)).ToList();
+                                    .Where(ov => ids.Contains(ov.IdCanalDistribucion)).ToList();
                                 if (entidad != null)
                                 {
                                     // The previous result is passed in as estado, so once any
-                                    // category differs, count stays false for the rest of this
+                                    // category differs, duplicado stays false for the rest of this
                                     // margin.
-                                    count = ComparaLongitud(organizacionesId.Count(), entidad.Count(), count);
+                                    duplicado = ComparaLongitud(ids.Count(), entidad.Count(), duplicado);
                                 }
                             }
                             if (margen.tbl_vtn_Producto != null)
                             {
-                                var organizacionesId = margenMicroaliado.tbl_vtn_Producto
+                                var ids = margenMicroaliado.tbl_vtn_Producto
                                     .Select(ov => ov.IdProducto).ToList();
                                 var entidad = margen.tbl_vtn_Producto
-                                    .Where(ov => organizacionesId.Contains(ov.IdProducto)).ToList();
+                                    .Where(ov => ids.Contains(ov.IdProducto)).ToList();
                                 if (entidad != null)
                                 {
-                                    count = ComparaLongitud(organizacionesId.Count(), entidad.Count(), count);
+                                    duplicado = ComparaLongitud(ids.Count(), entidad.Count(), duplicado);
                                 }
                             }
                             if (margen.tbl_vtn_OficinaVentas != null)
                             {
-                                var organizacionesId = margenMicroaliado.tbl_vtn_OficinaVentas
+                                var ids = margenMicroaliado.tbl_vtn_OficinaVentas
                                     .Select(ov => ov.IdOficinaVentas).ToList();
                                 var entidad = margen.tbl_vtn_OficinaVentas
-                                    .Where(ov => organizacionesId.Contains(ov.IdOficinaVentas)).ToList();
+                                    .Where(ov => ids.Contains(ov.IdOficinaVentas)).ToList();
                                 if (entidad != null)
                                 {
-                                    count = ComparaLongitud(organizacionesId.Count(), entidad.Count(), count);
+                                    duplicado = ComparaLongitud(ids.Count(), entidad.Count(), duplicado);
                                 }
                             }
                             if (margen.tbl_vtn_GrupoClientes != null)
                             {
-                                var organizacionesId = margenMicroaliado.tbl_vtn_GrupoClientes
+                                var ids = margenMicroaliado.tbl_vtn_GrupoClientes
                                     .Select(ov => ov.IdGrupoClientes).ToList();
                                 var entidad = margen.tbl_vtn_GrupoClientes
-                                    .Where(ov => organizacionesId.Contains(ov.IdGrupoClientes)).ToList();
+                                    .Where(ov => ids.Contains(ov.IdGrupoClientes)).ToList();
                                 if (entidad != null)
                                 {
-                                    count = ComparaLongitud(organizacionesId.Count(), entidad.Count(), count);
+                                    duplicado = ComparaLongitud(ids.Count(), entidad.Count(), duplicado);
                                 }
                             }
                             if (margen.tbl_vtn_TipoDia != null)
                             {
-                                var organizacionesId = margenMicroaliado.tbl_vtn_TipoDia
+                                var ids = margenMicroaliado.tbl_vtn_TipoDia
                                     .Select(ov => ov.IdTipoDia).ToList();
                                 var entidad = margen.tbl_vtn_TipoDia
-                                    .Where(ov => organizacionesId.Contains(ov.IdTipoDia)).ToList();
+                                    .Where(ov => ids.Contains(ov.IdTipoDia)).ToList();
                                 if (entidad != null)
                                 {
-                                    count = ComparaLongitud(organizacionesId.Count(), entidad.Count(), count);
+                                    duplicado = ComparaLongitud(ids.Count(), entidad.Count(), duplicado);
                                 }
                             }
                             if (margen.tbl_vtn_Publicacion != null)
                             {
-                                var organizacionesId = margenMicroaliado.tbl_vtn_Publicacion
+                                var ids = margenMicroaliado.tbl_vtn_Publicacion
                                     .Select(ov => ov.IdPublicacion).ToList();
                                 var entidad = margen.tbl_vtn_Publicacion
-                                    .Where(ov => organizacionesId.Contains(ov.IdPublicacion)).ToList();
+                                    .Where(ov => ids.Contains(ov.IdPublicacion)).ToList();
                                 if (entidad != null)
                                 {
-                                    count = ComparaLongitud(organizacionesId.Count(), entidad.Count(), count);
+                                    duplicado = ComparaLongitud(ids.Count(), entidad.Count(), duplicado);
                                 }
                             }
                             // ResponsablePago and Cliente are matched on ResponsablePago and
@@ -161,38 +161,38 @@ namespace MeldeVio.BLL
                             // those values count as the same entry.
                             if (margen.tbl_vtn_ResponsablePago != null)
                             {
-                                var organizacionesId = margenMicroaliado.tbl_vtn_ResponsablePago
+                                var ids = margenMicroaliado.tbl_vtn_ResponsablePago
                                     .Select(ov => ov.ResponsablePago).ToList();
                                 var entidad = margen.tbl_vtn_ResponsablePago
-                                    .Where(ov => organizacionesId.Contains(ov.ResponsablePago)).ToList();
+                                    .Where(ov => ids.Contains(ov.ResponsablePago)).ToList();
                                 if (entidad != null)
                                 {
-                                    count = ComparaLongitud(organizacionesId.Count(), entidad.Count(), count);
+                                    duplicado = ComparaLongitud(ids.Count(), entidad.Count(), duplicado);
                                 }
                             }
                             if (margen.tbl_vtn_Cliente != null)
                             {
-                                var organizacionesId = margenMicroaliado.tbl_vtn_Cliente
+                                var ids = margenMicroaliado.tbl_vtn_Cliente
                                     .Select(ov => ov.DestinatarioMercancia).ToList();
                                 var entidad = margen.tbl_vtn_Cliente
-                                    .Where(ov => organizacionesId.Contains(ov.DestinatarioMercancia)).ToList();
+                                    .Where(ov => ids.Contains(ov.DestinatarioMercancia)).ToList();
                                 if (entidad != null)
                                 {
-                                    count = ComparaLongitud(organizacionesId.Count(), entidad.Count(), count);
+                                    duplicado = ComparaLongitud(ids.Count(), entidad.Count(), duplicado);
                                 }
                             }
                             // A single stored margin that matches in every checked category is
                             // enough to block the insert, so the remaining candidates are skipped.
-                            if (count)
+                            if (duplicado)
                             {
                                 break;
                             }
                         }
                     }
-                    // count is false when there are no candidates with the same dates, or when
+                    // duplicado is false when there are no candidates with the same dates, or when
                     // every candidate differed in some category, and only then is the new margin
                     // saved.
-                    if (!count)
+                    if (!duplicado)
                     {
                         // Attach followed by Add leaves the entity in the Added state, and the
                         // related entities reachable from it become attached as well, so
@@ -294,43 +294,37 @@ namespace MeldeVio.BLL
                     {
                         // Find returns null for an unknown id, and that null is what gets added to
                         // the collection.
-                        tbl_vtn_TipoDia dias = context.tbl_vtn_TipoDia.Find(dia.IdTipoDia);
-                        entidad.tbl_vtn_TipoDia.Add(dias);
+                        entidad.tbl_vtn_TipoDia.Add(context.tbl_vtn_TipoDia.Find(dia.IdTipoDia));
                     }
                     
                     entidad.tbl_vtn_OrganizacionVentas.Clear();
                     foreach (var org in margenMicroaliado.tbl_vtn_OrganizacionVentas)
                     {
-                        tbl_vtn_OrganizacionVentas orgs = context.tbl_vtn_OrganizacionVentas.Find(org.IdOrganizacionVentas);
-                        entidad.tbl_vtn_OrganizacionVentas.Add(orgs);
+                        entidad.tbl_vtn_OrganizacionVentas.Add(context.tbl_vtn_OrganizacionVentas.Find(org.IdOrganizacionVentas));
                     }
                     
                     entidad.tbl_vtn_CanalDistribucion.Clear();
                     foreach (var can in margenMicroaliado.tbl_vtn_CanalDistribucion)
                     {
-                        tbl_vtn_CanalDistribucion cans = context.tbl_vtn_CanalDistribucion.Find(can.IdCanalDistribucion);
-                        entidad.tbl_vtn_CanalDistribucion.Add(cans);
+                        entidad.tbl_vtn_CanalDistribucion.Add(context.tbl_vtn_CanalDistribucion.Find(can.IdCanalDistribucion));
                     }
                     
                     entidad.tbl_vtn_Producto.Clear();
                     foreach (var pro in margenMicroaliado.tbl_vtn_Producto)
                     {
-                        tbl_vtn_Producto pros = context.tbl_vtn_Producto.Find(pro.IdProducto);
-                        entidad.tbl_vtn_Producto.Add(pros);
+                        entidad.tbl_vtn_Producto.Add(context.tbl_vtn_Producto.Find(pro.IdProducto));
                     }
                     
                     entidad.tbl_vtn_OficinaVentas.Clear();
                     foreach (var ofici in margenMicroaliado.tbl_vtn_OficinaVentas)
                     {
-                        tbl_vtn_OficinaVentas oficis = context.tbl_vtn_OficinaVentas.Find(ofici.IdOficinaVentas);
-                        entidad.tbl_vtn_OficinaVentas.Add(oficis);
+                        entidad.tbl_vtn_OficinaVentas.Add(context.tbl_vtn_OficinaVentas.Find(ofici.IdOficinaVentas));
                     }
                     
                     entidad.tbl_vtn_Publicacion.Clear();
                     foreach (var pub in margenMicroaliado.tbl_vtn_Publicacion)
                     {
-                        tbl_vtn_Publicacion pubs = context.tbl_vtn_Publicacion.Find(pub.IdPublicacion);
-                        entidad.tbl_vtn_Publicacion.Add(pubs);
+                        entidad.tbl_vtn_Publicacion.Add(context.tbl_vtn_Publicacion.Find(pub.IdPublicacion));
                     }
                     
                     entidad.tbl_vtn_Cliente.Clear();
@@ -338,22 +332,19 @@ namespace MeldeVio.BLL
                     {
                         // Clients are looked up by Id here, while the duplicate check in
                         // InsertMargenMicroaliado compares them on DestinatarioMercancia.
-                        tbl_vtn_Cliente clis = context.tbl_vtn_Cliente.Find(cli.Id);
-                        entidad.tbl_vtn_Cliente.Add(clis);
+                        entidad.tbl_vtn_Cliente.Add(context.tbl_vtn_Cliente.Find(cli.Id));
                     }
                     
                     entidad.tbl_vtn_GrupoClientes.Clear();
                     foreach (var gru in margenMicroaliado.tbl_vtn_GrupoClientes)
                     {
-                        tbl_vtn_GrupoClientes grus = context.tbl_vtn_GrupoClientes.Find(gru.IdGrupoClientes);
-                        entidad.tbl_vtn_GrupoClientes.Add(grus);
+                        entidad.tbl_vtn_GrupoClientes.Add(context.tbl_vtn_GrupoClientes.Find(gru.IdGrupoClientes));
                     }
                         
                     entidad.tbl_vtn_ResponsablePago.Clear();
                     foreach (var res in margenMicroaliado.tbl_vtn_ResponsablePago)
                     {
-                        tbl_vtn_ResponsablePago res2 = context.tbl_vtn_ResponsablePago.Find(res.ResponsablePago);
-                        entidad.tbl_vtn_ResponsablePago.Add(res2);
+                        entidad.tbl_vtn_ResponsablePago.Add(context.tbl_vtn_ResponsablePago.Find(res.ResponsablePago));
                     }
 
                     // entidad is already tracked by this context through the query, so Attach

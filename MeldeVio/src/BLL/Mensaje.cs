@@ -102,10 +102,10 @@ namespace MeldeVio.BLL
                 {
                     // ToList runs the query before the context is disposed, so the result is a
                     // plain list that may be empty but not null.
-                    var mensaje = ctx.vw_vtn_mvMensajes.Where(m => m.IdDestinatario.Equals(IdUsuarioMovil) && m.FechaEnvio > fechaLimite).ToList();
-                    if (mensaje != null)
+                    var mensajes = ctx.vw_vtn_mvMensajes.Where(m => m.IdDestinatario.Equals(IdUsuarioMovil) && m.FechaEnvio > fechaLimite).ToList();
+                    if (mensajes != null)
                     {
-                        return mensaje;
+                        return mensajes;
                     }
                 }
             }

@@ -145,12 +145,12 @@ namespace MeldeVio.BLL
                 {
                     // The whole table is loaded and sorted in memory because the text id has to be
                     // parsed as an integer to compare.
-                    var novedades = ctx.tbl_vtn_NovedadNoGestion.Select(nng => nng).ToList().OrderByDescending(n => int.Parse(n.IdNovedadNoGestion)).FirstOrDefault();
+                    var novedad = ctx.tbl_vtn_NovedadNoGestion.Select(nng => nng).ToList().OrderByDescending(n => int.Parse(n.IdNovedadNoGestion)).FirstOrDefault();
                     // With an empty table the result is null and this line throws, so the caller
                     // gets null through the catch.
-                    if (!String.IsNullOrEmpty(novedades.IdNovedadNoGestion))
+                    if (!String.IsNullOrEmpty(novedad.IdNovedadNoGestion))
                     {
-                        return novedades.IdNovedadNoGestion;
+                        return novedad.IdNovedadNoGestion;
                     }
                 }
             }

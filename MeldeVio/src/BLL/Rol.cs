@@ -49,8 +49,8 @@ namespace MeldeVio.BLL
             {
                 using (ist_ralnenoEntities data = new ist_ralnenoEntities())
                 {
-                    tbl_vtn_Rol clasificacionDescuento = data.tbl_vtn_Rol.Where(cd => cd.Id == idRol).FirstOrDefault();
-                    if (clasificacionDescuento != null) return clasificacionDescuento;
+                    tbl_vtn_Rol rol = data.tbl_vtn_Rol.Where(cd => cd.Id == idRol).FirstOrDefault();
+                    if (rol != null) return rol;
                     else
                     {
                         log.InsertRalroVex("No se encuentran registro en la tabla Rol Movil para el id: " + idRol);

@@ -67,7 +67,7 @@ namespace MeldeVio.BLL
         /// list saves nothing and returns true. A null list throws at the foreach, which is logged
         /// and returned as false.
         /// </summary>
-        public bool InsertSoporteImpresion(List<tbl_vtn_SoporteImpresion> tbl_vtn_SoporteImpresion)
+        public bool InsertSoporteImpresion(List<tbl_vtn_SoporteImpresion> soportesImpresion)
         {
             try
             {
@@ -77,7 +77,7 @@ namespace MeldeVio.BLL
                 {
                     using (ist_ralnenoEntities data = new ist_ralnenoEntities())
                     {
-                        foreach (var soporteImpresion in tbl_vtn_SoporteImpresion)
+                        foreach (var soporteImpresion in soportesImpresion)
                         {
                             data.tbl_vtn_SoporteImpresion.Add(soporteImpresion);
                             // Saving after each item sends it to the database, but it is still

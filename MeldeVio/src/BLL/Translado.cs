@@ -28,7 +28,7 @@ namespace MeldeVio.BLL
             tbl_vtn_TrasladoMercancia _traslado = new tbl_vtn_TrasladoMercancia();
             try
             {
-                using (TransactionScope trans1 = new TransactionScope())
+                using (TransactionScope scope = new TransactionScope())
                 {
                     using (ist_ralnenoEntities context = new ist_ralnenoEntities())
                     {
@@ -102,7 +102,7 @@ namespace MeldeVio.BLL
                     }
                     // Complete is called only after every save succeeded; leaving the using block
                     // without it rolls everything back.
-                    trans1.Complete();
+                    scope.Complete();
                     return true;
                 }
             }

@@ -365,30 +365,26 @@ namespace MeldeVio.BLL
                     {
                         foreach (tbl_vtn_OrganizacionVentas item in usuarioMovil.tbl_vtn_OrganizacionVentas)
                         {
-                            tbl_vtn_OrganizacionVentas OrganizacionVentas = entities.tbl_vtn_OrganizacionVentas.Find(item.IdOrganizacionVentas);
-                            userMovil.tbl_vtn_OrganizacionVentas.Add(OrganizacionVentas);
+                            userMovil.tbl_vtn_OrganizacionVentas.Add(entities.tbl_vtn_OrganizacionVentas.Find(item.IdOrganizacionVentas));
                         }
                     }
 
                     userMovil.tbl_vtn_OficinaVentas.Clear();
                     foreach (tbl_vtn_OficinaVentas item in usuarioMovil.tbl_vtn_OficinaVentas)
                     {
-                        tbl_vtn_OficinaVentas OficinaVentas = entities.tbl_vtn_OficinaVentas.Find(item.IdOficinaVentas);
-                        userMovil.tbl_vtn_OficinaVentas.Add(OficinaVentas);
+                        userMovil.tbl_vtn_OficinaVentas.Add(entities.tbl_vtn_OficinaVentas.Find(item.IdOficinaVentas));
                     }
 
                     userMovil.tbl_vtn_GrupoVendedor.Clear();
                     foreach (tbl_vtn_GrupoVendedor item in usuarioMovil.tbl_vtn_GrupoVendedor)
                     {
-                        tbl_vtn_GrupoVendedor GrupoVendedor = entities.tbl_vtn_GrupoVendedor.Find(item.IdGrupoVendedor);
-                        userMovil.tbl_vtn_GrupoVendedor.Add(GrupoVendedor);
+                        userMovil.tbl_vtn_GrupoVendedor.Add(entities.tbl_vtn_GrupoVendedor.Find(item.IdGrupoVendedor));
                     }
 
                     userMovil.tbl_vtn_ZonaVentas.Clear();
                     foreach (tbl_vtn_ZonaVentas item in usuarioMovil.tbl_vtn_ZonaVentas)
                     {
-                        tbl_vtn_ZonaVentas ZonaVendedor = entities.tbl_vtn_ZonaVentas.Find(item.IdZonaVenta);
-                        userMovil.tbl_vtn_ZonaVentas.Add(ZonaVendedor);
+                        userMovil.tbl_vtn_ZonaVentas.Add(entities.tbl_vtn_ZonaVentas.Find(item.IdZonaVenta));
                     }
 
                     if (usuarioMovil.IMEIActivo == true)

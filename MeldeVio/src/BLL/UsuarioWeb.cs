@@ -198,29 +198,25 @@ namespace MeldeVio.BLL
                     // return null, and that null is added to the list.
                     foreach (var orga in usuarioWeb.tbl_vtn_OrganizacionVentas)
                     {
-                        var array = context.tbl_vtn_OrganizacionVentas.Find(orga.IdOrganizacionVentas);
-                        usuario.tbl_vtn_OrganizacionVentas.Add(array);
+                        usuario.tbl_vtn_OrganizacionVentas.Add(context.tbl_vtn_OrganizacionVentas.Find(orga.IdOrganizacionVentas));
                     }
                     // List Oficinas
                     usuario.tbl_vtn_OficinaVentas.Clear();
-                    foreach (var visit in usuarioWeb.tbl_vtn_OficinaVentas)
+                    foreach (var oficina in usuarioWeb.tbl_vtn_OficinaVentas)
                     {
-                        var array = context.tbl_vtn_OficinaVentas.Find(visit.IdOficinaVentas);
-                        usuario.tbl_vtn_OficinaVentas.Add(array);
+                        usuario.tbl_vtn_OficinaVentas.Add(context.tbl_vtn_OficinaVentas.Find(oficina.IdOficinaVentas));
                     }
                     // List Grupos de vendedores
                     usuario.tbl_vtn_GrupoVendedor.Clear();
-                    foreach (var zonas in usuarioWeb.tbl_vtn_GrupoVendedor)
+                    foreach (var grupo in usuarioWeb.tbl_vtn_GrupoVendedor)
                     {
-                        var array = context.tbl_vtn_GrupoVendedor.Find(zonas.IdGrupoVendedor);
-                        usuario.tbl_vtn_GrupoVendedor.Add(array);
+                        usuario.tbl_vtn_GrupoVendedor.Add(context.tbl_vtn_GrupoVendedor.Find(grupo.IdGrupoVendedor));
                     }
                     // List Zonas
                     usuario.tbl_vtn_ZonaVentas.Clear();
                     foreach (var zv in usuarioWeb.tbl_vtn_ZonaVentas)
                     {
-                        var array = context.tbl_vtn_ZonaVentas.Find(zv.IdZonaVenta);
-                        usuario.tbl_vtn_ZonaVentas.Add(array);
+                        usuario.tbl_vtn_ZonaVentas.Add(context.tbl_vtn_ZonaVentas.Find(zv.IdZonaVenta));
                     }
                     //Adjuntar el usuario al contexto - lo que marca como para actualizar
                     context.tbl_vtn_UsuarioWeb.Attach(usuario);
