@@ -66,7 +66,7 @@ namespace CymeRia
             catch (Exception ex)
             {
                 Console.Error.WriteLine(ex);
-                context.Response.StatusCode = 500;
+                context.Response.StatusCode = (int)HttpStatusCode.InternalServerError;
             }
             finally
             {

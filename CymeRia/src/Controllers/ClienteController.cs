@@ -87,8 +87,7 @@ namespace CymeRia.Controllers
                         clientemodel.NovedadesClienteNuevo = novedadModelList;
                         clienteModelList.Add(clientemodel);
                     }
-                    var response = _clienteNuevoService.InsertarClienteNuevoService(clienteModelList);
-                    if (response)
+                    if (_clienteNuevoService.InsertarClienteNuevoService(clienteModelList))
                     {
                         respuesta.Error = false;
                     }
@@ -161,8 +160,7 @@ namespace CymeRia.Controllers
                         clientemodel.Departamento = item.departamento;
                         clienteModelList.Add(clientemodel);
                     }
-                    var response = _clienteNuevoService.UpdateClienteNuevoWebApiService(clienteModelList);
-                    if (response)
+                    if (_clienteNuevoService.UpdateClienteNuevoWebApiService(clienteModelList))
                     {
                         respuesta.Error = false;
                     }

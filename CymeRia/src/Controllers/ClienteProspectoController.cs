@@ -38,8 +38,7 @@ namespace CymeRia.Controllers
                         var nuevoClienteProspectoModel = mapperRequestToModel.Map<ClienteProspecto, ClienteProspectoModel>(item);
                         listaModel.Add(nuevoClienteProspectoModel);
                     }
-                    var response = _clienteProspectoService.UpdateClienteProspectoWebApiService(listaModel);
-                    if (response)
+                    if (_clienteProspectoService.UpdateClienteProspectoWebApiService(listaModel))
                     {
                         respuesta.Error = false;
                     }

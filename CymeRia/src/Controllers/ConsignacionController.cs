@@ -20,7 +20,6 @@ namespace CymeRia.Controllers
         [Route("Api/setPagoConsignacion")]
         public Respuesta setPagoConsignacion(List<Consignacion> listConsigancion)
         {
-            new ConsecutivoService();
             var respuesta = new Respuesta();
             var listaModel = new List<ConsignacionModel>();
             respuesta.Error = true;
@@ -36,11 +35,10 @@ namespace CymeRia.Controllers
                             cfg.CreateMap<Consignacion, ConsignacionModel>();
                         });
                         var mapperRequestToModel = mapperConfiguration.CreateMapper();
-                        var nuevaVentaModel = mapperRequestToModel.Map<Consignacion, ConsignacionModel>(item);
-                        listaModel.Add(nuevaVentaModel);
+                        var nuevaConsignacionModel = mapperRequestToModel.Map<Consignacion, ConsignacionModel>(item);
+                        listaModel.Add(nuevaConsignacionModel);
                     }
-                    var response = _consignacionService.InsertarConsignacionService(listaModel);
-                    if (response)
+                    if (_consignacionService.InsertarConsignacionService(listaModel))
                     {
                         respuesta.Error = false;
                     }

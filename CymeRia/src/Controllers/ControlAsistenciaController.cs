@@ -15,7 +15,7 @@ namespace CymeRia.Controllers
         [Authorize]
         [HttpPost]
         [Route("Api/SetControlAsistencia")]
-        public Respuesta SetControlAsistencia(List<ControlAsistencia> controlAsistencia)
+        public Respuesta SetControlAsistencia(List<ControlAsistencia> listControlAsistencia)
         {
             var _controlAsistenciaService = new ControlAsistenciaService();
             var listControlAsistenciaModel = new List<ControlAsistenciaModel>();
@@ -26,7 +26,7 @@ namespace CymeRia.Controllers
             {
                 if (ModelState.IsValid)
                 {
-                    foreach (var item in controlAsistencia)
+                    foreach (var item in listControlAsistencia)
                     {
                         var controlAsistenciaModel = new ControlAsistenciaModel();
                         controlAsistenciaModel.Apellido = item.Apellido;
@@ -49,8 +49,7 @@ namespace CymeRia.Controllers
                         listControlAsistenciaModel.Add(controlAsistenciaModel);
                     }
                     
-                    var controlAsistenciaService = _controlAsistenciaService.InsertarControlAsistenciaService(listControlAsistenciaModel);
-                    if (controlAsistenciaService)
+                    if (_controlAsistenciaService.InsertarControlAsistenciaService(listControlAsistenciaModel))
                     {
                         respuesta.Error = false;
                     }

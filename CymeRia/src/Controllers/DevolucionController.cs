@@ -5,8 +5,7 @@ using CymeRia.Models;
 using System;
 using System.Collections.Generic;
 using System.Configuration;
-using SqlConnection = Npgsql.NpgsqlConnection;
-using SqlCommand = Npgsql.NpgsqlCommand;
+using Npgsql;
 using System.Linq;
 using System.Net.Http;
 using System.Web.Http;
@@ -54,34 +53,34 @@ namespace CymeRia.Controllers
                         String connetionString = null;
                         connetionString = ConfigurationManager.ConnectionStrings["ist_ralneno"].ConnectionString;
 
-                        using (var connection = new SqlConnection(connetionString))
+                        using (var connection = new NpgsqlConnection(connetionString))
                         {
                             connection.Open();
-                            using (var command = new SqlCommand("SELECT idpedido from tbl_vtn_Ventadevolucion where idpedido = @NumTranx", connection))
+                            using (var command = new NpgsqlCommand("SELECT idpedido from tbl_vtn_Ventadevolucion where idpedido = @NumTranx", connection))
                             {
                                 command.Parameters.AddWithValue("@NumTranx", devolucion.idPedido);
 
                                 var reader = command.ExecuteReader();
                                 if (!reader.HasRows)
                                 {
-                                    using (var _temp = new SqlConnection(connetionString))
+                                    using (var insertConnection = new NpgsqlConnection(connetionString))
                                     {
                                         log.InsertRalroVex("insert into tbl_vtn_VentaDevolucion (IdPedido, CantidadDevuelta, NumeroPlanilla, NumeroRecibo, PrecioPuntoVenta, TotalPago, Iva, Descuento, Latitud, Longitud, IdUsuarioMovil,EnviadoServidor,RecibidoMovil) values ('" + devolucion.idPedido + "','" + devolucion.cantidadDevuelta + "','" + devolucion.numeroPlanilla + "','" + Convert.ToInt64(devolucion.numeroRecibo) + "','" + Convert.ToInt64(devolucion.precioPuntoVenta) + "','" + Convert.ToInt64(devolucion.totalPago) + "','" + Convert.ToInt64(devolucion.iva) + "','" + Convert.ToInt64(devolucion.descuento) + "','" + devolucion.latitud + "','" + devolucion.longitud + "','" + devolucion.idUsuarioMovil + "',0,'1');");
-                                        _temp.Open();
-                                        using (var _tempCommand = new SqlCommand("insert into tbl_vtn_VentaDevolucion (IdPedido, CantidadDevuelta, NumeroPlanilla, NumeroRecibo, PrecioPuntoVenta, TotalPago, Iva, Descuento, Latitud, Longitud, IdUsuarioMovil,EnviadoServidor,RecibidoMovil) values (@IdPedido, @CantidadDevuelta, @NumeroPlanilla, @NumeroRecibo, @PrecioPuntoVenta, @TotalPago, @Iva, @Descuento, @Latitud, @Longitud, @IdUsuarioMovil,0,'1');", _temp))
+                                        insertConnection.Open();
+                                        using (var insertCommand = new NpgsqlCommand("insert into tbl_vtn_VentaDevolucion (IdPedido, CantidadDevuelta, NumeroPlanilla, NumeroRecibo, PrecioPuntoVenta, TotalPago, Iva, Descuento, Latitud, Longitud, IdUsuarioMovil,EnviadoServidor,RecibidoMovil) values (@IdPedido, @CantidadDevuelta, @NumeroPlanilla, @NumeroRecibo, @PrecioPuntoVenta, @TotalPago, @Iva, @Descuento, @Latitud, @Longitud, @IdUsuarioMovil,0,'1');", insertConnection))
                                         {
-                                            _tempCommand.Parameters.AddWithValue("@IdPedido", (object)devolucion.idPedido ?? string.Empty);
-                                            _tempCommand.Parameters.AddWithValue("@CantidadDevuelta", devolucion.cantidadDevuelta);
-                                            _tempCommand.Parameters.AddWithValue("@NumeroPlanilla", devolucion.numeroPlanilla);
-                                            _tempCommand.Parameters.AddWithValue("@NumeroRecibo", Convert.ToInt64(devolucion.numeroRecibo));
-                                            _tempCommand.Parameters.AddWithValue("@PrecioPuntoVenta", Convert.ToInt64(devolucion.precioPuntoVenta));
-                                            _tempCommand.Parameters.AddWithValue("@TotalPago", Convert.ToInt64(devolucion.totalPago));
-                                            _tempCommand.Parameters.AddWithValue("@Iva", Convert.ToInt64(devolucion.iva));
-                                            _tempCommand.Parameters.AddWithValue("@Descuento", Convert.ToInt64(devolucion.descuento));
-                                            _tempCommand.Parameters.AddWithValue("@Latitud", (object)devolucion.latitud ?? string.Empty);
-                                            _tempCommand.Parameters.AddWithValue("@Longitud", (object)devolucion.longitud ?? string.Empty);
-                                            _tempCommand.Parameters.AddWithValue("@IdUsuarioMovil", (object)devolucion.idUsuarioMovil ?? string.Empty);
-                                            _tempCommand.ExecuteNonQuery();
+                                            insertCommand.Parameters.AddWithValue("@IdPedido", devolucion.idPedido ?? string.Empty);
+                                            insertCommand.Parameters.AddWithValue("@CantidadDevuelta", devolucion.cantidadDevuelta);
+                                            insertCommand.Parameters.AddWithValue("@NumeroPlanilla", devolucion.numeroPlanilla);
+                                            insertCommand.Parameters.AddWithValue("@NumeroRecibo", Convert.ToInt64(devolucion.numeroRecibo));
+                                            insertCommand.Parameters.AddWithValue("@PrecioPuntoVenta", Convert.ToInt64(devolucion.precioPuntoVenta));
+                                            insertCommand.Parameters.AddWithValue("@TotalPago", Convert.ToInt64(devolucion.totalPago));
+                                            insertCommand.Parameters.AddWithValue("@Iva", Convert.ToInt64(devolucion.iva));
+                                            insertCommand.Parameters.AddWithValue("@Descuento", Convert.ToInt64(devolucion.descuento));
+                                            insertCommand.Parameters.AddWithValue("@Latitud", devolucion.latitud ?? string.Empty);
+                                            insertCommand.Parameters.AddWithValue("@Longitud", devolucion.longitud ?? string.Empty);
+                                            insertCommand.Parameters.AddWithValue("@IdUsuarioMovil", devolucion.idUsuarioMovil ?? string.Empty);
+                                            insertCommand.ExecuteNonQuery();
                                         }
                                     }
                                 }

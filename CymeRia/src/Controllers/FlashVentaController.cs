@@ -29,14 +29,14 @@ namespace CymeRia.Controllers
             {
                 if (ModelState.IsValid)
                 {
-                    foreach (FlashVentaCompetencia flashVentaCompetenciafash in listFlashVentaCompetencia)
+                    foreach (FlashVentaCompetencia flashVentaCompetencia in listFlashVentaCompetencia)
                     {
                         var config = new AutoMapper.MapperConfiguration(cfg =>
                         {
                             cfg.CreateMap<FlashVentaCompetencia, FlashVentaCompetenciaModel>();
                         });
                         AutoMapper.IMapper iMapper = config.CreateMapper();
-                        FlashVentaCompetenciaModel flashVentaCompetenciaModel = iMapper.Map<FlashVentaCompetencia, FlashVentaCompetenciaModel>(flashVentaCompetenciafash);
+                        FlashVentaCompetenciaModel flashVentaCompetenciaModel = iMapper.Map<FlashVentaCompetencia, FlashVentaCompetenciaModel>(flashVentaCompetencia);
                         listFlashVentaCompetenciaModel.Add(flashVentaCompetenciaModel);
                     }
                     if (_flashService.InsertarFlashVentaCompetenciaService(listFlashVentaCompetenciaModel))
@@ -81,14 +81,14 @@ namespace CymeRia.Controllers
             {
                 if (ModelState.IsValid)
                 {
-                    foreach (FlashVentaPropio flashVentaPropioFlash in ListFlashVentaPropio)
+                    foreach (FlashVentaPropio flashVentaPropio in ListFlashVentaPropio)
                     {
                         var config = new AutoMapper.MapperConfiguration(cfg =>
                         {
                             cfg.CreateMap<FlashVentaPropio, FlashVentaPropioModel>();
                         });
                         AutoMapper.IMapper iMapper = config.CreateMapper();
-                        FlashVentaPropioModel flashVentaPropioModel = iMapper.Map<FlashVentaPropio, FlashVentaPropioModel>(flashVentaPropioFlash);
+                        FlashVentaPropioModel flashVentaPropioModel = iMapper.Map<FlashVentaPropio, FlashVentaPropioModel>(flashVentaPropio);
                         listFlashVentaPropioModel.Add(flashVentaPropioModel);
                     }
 

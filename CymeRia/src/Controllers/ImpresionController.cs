@@ -11,7 +11,7 @@ namespace CymeRia.Controllers
         [Authorize]
         [Route("Api/SetImpresion")]
         [HttpPost]
-        public ImpresionResult SetImpresion(Impresion CodigoCliente)
+        public ImpresionResult SetImpresion(Impresion impresion)
         {
             ImpresionService _impresionService = new ImpresionService();
             MeldeVio.BLL.Log.RalroVex log = new MeldeVio.BLL.Log.RalroVex();
@@ -19,7 +19,7 @@ namespace CymeRia.Controllers
             {
                 if (ModelState.IsValid)
                 {
-                    SyraTra.Model.ImpresionModel impresionModel = _impresionService.SelectSoporteImpresion(CodigoCliente.CodigoCliente);
+                    SyraTra.Model.ImpresionModel impresionModel = _impresionService.SelectSoporteImpresion(impresion.CodigoCliente);
                     if (impresionModel != null)
                     {
                         var config = new AutoMapper.MapperConfiguration(cfg =>
@@ -27,8 +27,7 @@ namespace CymeRia.Controllers
                             cfg.CreateMap<SyraTra.Model.ImpresionModel, ImpresionResult>();
                         });
                         AutoMapper.IMapper iMapper = config.CreateMapper();
-                        ImpresionResult impresionResult = iMapper.Map<SyraTra.Model.ImpresionModel, ImpresionResult>(impresionModel);
-                        return impresionResult;
+                        return iMapper.Map<SyraTra.Model.ImpresionModel, ImpresionResult>(impresionModel);
                     }
                 }
             }

@@ -14,7 +14,7 @@ namespace CymeRia.Controllers
         [Route("Api/Mensaje")]
         [HttpGet]
         [Authorize]
-        public List<Mensaje> Jet([FromUri] string usuario)
+        public List<Mensaje> ObtenerMensajes([FromUri] string usuario)
         {
             List<Mensaje> listMensajesResult = new List<Mensaje>();
             try

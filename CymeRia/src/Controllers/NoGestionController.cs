@@ -17,7 +17,7 @@ namespace CymeRia.Controllers
         [Authorize]
         [Route("Api/SetNoGestion")]
         [HttpPost]
-        public Respuesta SetNoGestion(List<NoGestion> novedadNoGestion)
+        public Respuesta SetNoGestion(List<NoGestion> listNoGestion)
         {
             Respuesta respuesta = new Respuesta();
             List<NoGestionModel> ListModelGestion = new List<NoGestionModel>();
@@ -33,7 +33,7 @@ namespace CymeRia.Controllers
                         cfg.CreateMap<NoGestion, NoGestionModel>();
                     });
                     AutoMapper.IMapper iMapper = config.CreateMapper();
-                    foreach (NoGestion noGestion in novedadNoGestion)
+                    foreach (NoGestion noGestion in listNoGestion)
                     {
                         NoGestionModel noGestionModel = iMapper.Map<NoGestion, NoGestionModel>(noGestion);
                         ListModelGestion.Add(noGestionModel);

@@ -16,7 +16,7 @@ namespace CymeRia.Controllers
         [Authorize]
         [Route("Api/SetNovedadNoGestion")]
         [HttpPost]
-        public Respuesta SetNovedadNueva(List<NovedadNuevo> novedadNueva)
+        public Respuesta SetNovedadNueva(List<NovedadNuevo> listNovedadNueva)
         {
             Respuesta respuesta = new Respuesta();
             List<SyraTra.Model.NovedadNuevoModel>
@@ -30,7 +30,7 @@ namespace CymeRia.Controllers
                     var configuration = new MapperConfiguration(cfg => cfg.CreateMap<NovedadNuevo, SyraTra.Model.NovedadNuevoModel>());
                     IMapper mapper = configuration.CreateMapper();
 
-                    foreach (NovedadNuevo item in novedadNueva)
+                    foreach (NovedadNuevo item in listNovedadNueva)
                     {
                         SyraTra.Model.NovedadNuevoModel novedad = mapper.Map<NovedadNuevo, SyraTra.Model.NovedadNuevoModel>(item);
                         listaNovedadNueva.Add(novedad);

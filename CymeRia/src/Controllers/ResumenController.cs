@@ -70,8 +70,8 @@ namespace CymeRia.Controllers
                         foreach (DevolucionResumen item in lstDevolucionResumen)
                         {
                             IMapper mapperResumenDev = new MapperConfiguration(cfg => cfg.CreateMap<DevolucionResumen, ResumenGestion>()).CreateMapper();
-                            ResumenGestion resumenDevolucion = mapperResumenDev.Map<DevolucionResumen, ResumenGestion>(item);
-                            lista.Add(resumenDevolucion);
+                            ResumenGestion resumenGestion = mapperResumenDev.Map<DevolucionResumen, ResumenGestion>(item);
+                            lista.Add(resumenGestion);
                         }
                         if (lista != null)
                         {

@@ -1,7 +1,7 @@
 namespace CymeRia.Models
 {
     /// <summary>
-    /// A cheque received with a payment; the controller converts each text value.
+    /// A cheque received with a payment; the controller converts the amount, the bank id and the date.
     /// </summary>
     public class Cheque
     {

@@ -1,7 +1,7 @@
 namespace CymeRia.Models
 {
     /// <summary>
-    /// A bank deposit received with a payment; the controller converts each text value.
+    /// A bank deposit received with a payment; the controller converts the amount, the bank and the account ids.
     /// </summary>
     public class ConsignacionPago
     {
